@@ -1,6 +1,5 @@
 namespace BallsToTheWall
 {
-#if WINDOWS || XBOX
     static class Program
     {
         /// <summary>
@@ -14,5 +13,4 @@ namespace BallsToTheWall
             }
         }
     }
-#endif
 }

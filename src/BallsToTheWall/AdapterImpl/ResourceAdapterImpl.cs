@@ -114,6 +114,39 @@ namespace BallsToTheWall.AdapterImpl
 			return result;
 		}
 
+		/// <summary>
+		/// Writes data, indexed [column][row], as comma-separated hex lines that
+		/// loadTextDataFileAsInt reads back.
+		/// </summary>
+		public void saveTextDataFile(string fileName, int[][] data)
+		{
+			string[][] cells = new string[data.Length][];
+			for (int xx = 0; xx < data.Length; xx++)
+			{
+				cells[xx] = Array.ConvertAll(data[xx], value => value.ToString("X"));
+			}
+			saveTextDataFileAsString(fileName, cells);
+		}
+
+		/// <summary>
+		/// Writes saveData, indexed [column][row], as comma-separated lines that
+		/// loadTextDataFileAsString reads back.
+		/// </summary>
+		public void saveTextDataFileAsString(string fileName, string[][] saveData)
+		{
+			StreamWriter streamWriter = new StreamWriter("Content/" + fileName);
+			for (int yy = 0; yy < saveData[0].Length; yy++)
+			{
+				string[] row = new string[saveData.Length];
+				for (int xx = 0; xx < saveData.Length; xx++)
+				{
+					row[xx] = saveData[xx][yy];
+				}
+				streamWriter.WriteLine(string.Join(",", row));
+			}
+			streamWriter.Close();
+		}
+
 		private int getRowLength(string line)
 		{
 			string s = line.Trim();

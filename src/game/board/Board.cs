@@ -2,7 +2,6 @@ using com.welsavio.engine.adapters;
 using com.welsavio.engine.util;
 using com.welsavio.engine.game.audio;
 using com.welsavio.engine.game.board.cards;
-using com.welsavio.engine.game.effects.background;
 using com.welsavio.engine.game.objecthandling.enemies;
 using com.welsavio.engine.game.hud;
 using com.welsavio.engine.game.objecthandling;

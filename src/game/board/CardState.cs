@@ -14,7 +14,7 @@ namespace com.welsavio.engine.game.board
 		private Board board;
 		private ImageAdapter menuMarker;
 		private int x = 640;
-		private Index cardIndex = new Index();
+		private cards.Index cardIndex = new cards.Index();
 		public CardState(Board board, CardManager cardManager, ImageAdapter menuMarker)
 		{
 			this.cardManager = cardManager;

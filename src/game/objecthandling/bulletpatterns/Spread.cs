@@ -1,6 +1,5 @@
 using com.welsavio.engine.game;
 using com.welsavio.engine.game.objecthandling;
-using com.welsavio.engine.game.level;
 
 namespace com.welsavio.engine.game.objecthandling.bulletpatterns
 {

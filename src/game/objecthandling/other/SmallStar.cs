@@ -1,6 +1,5 @@
 using com.welsavio.engine.game.objecthandling;
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.utils;
 
 namespace com.welsavio.engine.game.objecthandling.other
 {

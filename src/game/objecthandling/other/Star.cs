@@ -1,6 +1,4 @@
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game.gfx;
-using com.welsavio.engine.game.objecthandling.player;
 
 namespace com.welsavio.engine.game.objecthandling.other
 {

@@ -1,7 +1,6 @@
 namespace com.welsavio.engine.game.objecthandling.enemies.forest
 {
     using com.welsavio.engine.adapters;
-    using com.welsavio.engine.game.utilities;
     using com.welsavio.engine.game.objecthandling;
     using com.welsavio.engine.game.shmup;
 

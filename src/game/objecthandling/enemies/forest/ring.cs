@@ -1,11 +1,9 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using com.welsavio.engine.game.board;
-using com.welsavio.engine.math;
 using com.welsavio.engine.game.hud;
 
 namespace com.welsavio.engine.game.objecthandling.enemies.forest {
