@@ -38,6 +38,7 @@ namespace BallsToTheWall
         private bool controllerSelected = false;
         private PlayerIndex controllerSelectedIndex;
         private bool backpressed;
+        private bool backWasPressed;
 
         public Game1()
         {
@@ -156,17 +157,19 @@ namespace BallsToTheWall
             }
             checkKeyboardInput();
             inputAdapter.vibrationStrength -= 0.01f;
-            // The game logic only advances when a pad is connected and the window has focus.
-            // Keyboard input alone never runs main.update.
-            if (IsActive && numGamePads > 0)
+            // The game logic advances while the window has focus, from the keyboard alone too; it
+            // pauses while the chosen pad is unplugged (a negative count).
+            if (IsActive && numGamePads >= 0)
             {
                 main.update();
             }
-            // Back is read level-triggered, so holding it toggles the aspect every frame.
-            if (backpressed)
+            // Back is read edge-triggered, so one press toggles the aspect once, however long it
+            // is held.
+            if (backpressed && !backWasPressed)
             {
                 changeAspect();
             }
+            backWasPressed = backpressed;
             if (!main.isRunning())
             {
                 this.Exit();
