@@ -23,6 +23,7 @@ namespace BallsToTheWall.AdapterImpl {
 		}
 		
 		public virtual void fadeAndStop() {
+			MediaPlayer.Stop();
 		}
 		
 		public virtual void stop() {

@@ -231,13 +231,14 @@ namespace com.welsavio.engine.game.board
 			var isleGenerator = new IsleGenerator (isleMap, numHorizontalTiles, numVerticalTiles);
 			isleGenerator.generate (5);
 
-			// Both grids are wiped before generation; stop placement relies on null meaning still
-			// free.
+			// Both grids and the checked flags are wiped before generation; stop placement relies
+			// on null meaning still free.
 			for (var i = 0; i < numVerticalTiles; i++) {
 				for (var j = 0; j < numHorizontalTiles; j++) {
 					generatedTiles [j] [i] = null;
 					tiles [j] [i] = null;
 					bkgVisibleTiles [j] [i] = false;
+					tilesChecked [j] [i] = false;
 				}
 			}
 
@@ -1187,6 +1188,9 @@ namespace com.welsavio.engine.game.board
 		{
 			translateY = 0;
 			cardState.clear();
+			currentBoardState = normalBoardState;
+			changingState = false;
+			endTileHaveBeenReached = false;
 			gameOverCounter = 0;
 			gameOver = false;
 			endX = numHorizontalTiles - 2 - (int)(Main.math.random () * 3);

@@ -306,6 +306,8 @@ namespace com.welsavio.engine.game.board.cards
 			case TYPE_TIP_3:
 			case TYPE_TIP_4:
 			case TYPE_TIP_5:
+			case TYPE_TIP_6:
+			case TYPE_TIP_7:
 				changeAndUsed.used = false;
 				break;
 			}

@@ -126,7 +126,7 @@ namespace com.welsavio.engine.game.board.cards {
 				// Shows a window of seven cards centred on selectedIndex; indexes outside 0..max
 				// are skipped.
 				int card = selectedIndex + i - 3;
-				if(card >= 0 && card < MAX_CARDS && card < max) {
+				if(card >= 0 && card < MAX_CARDS && card <= max) {
 					collectedCards[card].update();
 				}
 			}

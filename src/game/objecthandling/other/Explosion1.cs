@@ -35,7 +35,7 @@ namespace com.welsavio.engine.game.objecthandling.other
 
 				exp1.draw((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0,
 					(255 - (int)gameObjectVariables.tmp2) / 4,
-					exp1.getWidth() >> 1, exp1.getHeight() >> 15, 255, 255, 255, 1 / (gameObjectVariables.scale));
+					exp1.getWidth() >> 1, exp1.getHeight() >> 1, 255, 255, 255, 1 / (gameObjectVariables.scale));
 			}
 		}
 		public void drawButton(GameObjectVariables gameObjectVariables)
