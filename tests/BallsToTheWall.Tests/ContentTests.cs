@@ -1,0 +1,45 @@
+using Xunit;
+
+namespace BallsToTheWall.Tests
+{
+    /// <summary>Every screen draws through Game1 with the content that Game1 loaded.</summary>
+    [Collection("game")]
+    public class ContentTests
+    {
+        private GameFixture g;
+
+        public ContentTests(GameFixture g)
+        {
+            this.g = g;
+        }
+
+        [Fact]
+        public void EveryScreenDraws()
+        {
+            g.ToTitle();
+            g.Frame(3);
+            g.Press("right");
+            g.Press("right");
+            g.Press("fire1");
+            g.Frame(3);
+            g.Press("fire2");
+            g.Press("fire1");
+            Assert.True(g.StepUntil("Shmup"));
+            g.Frame(120);
+            g.Press("start");
+            Assert.True(g.StepUntil("Board"));
+            g.Frame(3);
+            g.Press("fire4");
+            g.Frame(3);
+            g.Press("fire2");
+            g.Press("start");
+            g.Frame(3);
+            Assert.True(g.Paused);
+            g.Press("fire1");
+            g.PickTile("railTile");
+            Assert.True(g.StepUntil("Shmup"));
+            g.Step(400);
+            g.Frame(3);
+        }
+    }
+}
