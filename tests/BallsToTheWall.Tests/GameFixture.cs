@@ -176,6 +176,7 @@ namespace BallsToTheWall.Tests
         public void ToBoard()
         {
             ToTitle();
+            SetField(Field<object>(Main, "title"), "currentMenuItem", 0);
             Press("fire1");
             Assert.True(StepUntil("Shmup"));
             Press("start");
@@ -217,7 +218,7 @@ namespace BallsToTheWall.Tests
         public int PlayStage(int maxFrames)
         {
             int most = 0;
-            for (int f = 0; f < maxFrames && State == "Shmup"; f++)
+            for (int f = 0; f < maxFrames && State == "Shmup" && !Field<bool>(Shmup, "finalCredits"); f++)
             {
                 GameDifficultyParameters.energy = GameDifficultyParameters.energyMax = 99;
                 string move = "";

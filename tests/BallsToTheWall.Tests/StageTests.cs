@@ -48,12 +48,21 @@ namespace BallsToTheWall.Tests
         public void EveryStageStartsSpawnsAndEnds()
         {
             g.ToBoard();
+            HexagonTile failed = GameFixture.Field<HexagonTile>(g.Board, "failedTile");
             foreach (string tile in new[] { "greenTile", "cyanTile", "yellowTile", "brownTile", "grayTile", "railTile", "roadTile", "blendTile", "crossingTile", "greenTileBoss", "cyanTileBoss", "yellowTileBoss", "brownTileBoss", "grayTileBoss" })
             {
-                g.PickTile(tile);
-                Assert.True(g.StepUntil("Shmup"), tile);
-                Assert.True(g.PlayStage(20000) > 0, tile + " spawns no enemies");
-                Assert.True(g.State == "Board", tile + " does not end");
+                // Shields do not stop a fat laser, so a try may end in death: try again.
+                bool cleared = false;
+                for (int attempt = 0; attempt < 3 && !cleared; attempt++)
+                {
+                    GameDifficultyParameters.lives = 9;
+                    g.PickTile(tile);
+                    Assert.True(g.StepUntil("Shmup"), tile);
+                    Assert.True(g.PlayStage(20000) > 0, tile + " spawns no enemies");
+                    Assert.True(g.State == "Board", tile + " does not end");
+                    cleared = g.Board.getCurrentGroundType() != failed;
+                }
+                Assert.True(cleared, tile + " is never cleared");
             }
         }
 
@@ -84,15 +93,19 @@ namespace BallsToTheWall.Tests
         public void TheFinalStageRollsTheCreditsBackToTheTitle()
         {
             g.ToBoard();
-            g.PickTile("endTile");
-            Assert.True(g.StepUntil("Shmup"));
-            for (int i = 0; i < 2000 && g.Enemies().Count == 0; i++)
+            for (int attempt = 0; attempt < 3 && g.State == "Board"; attempt++)
             {
-                g.Step();
+                GameDifficultyParameters.lives = 9;
+                g.PickTile("endTile");
+                Assert.True(g.StepUntil("Shmup"));
+                for (int i = 0; i < 2000 && g.Enemies().Count == 0; i++)
+                {
+                    g.Step();
+                }
+                Assert.Equal("FinalAntagonist", g.Enemies()[0].gameObject.GetType().Name);
+                GameDifficultyParameters.mainPower = 20;
+                g.PlayStage(20000);
             }
-            Assert.Equal("FinalAntagonist", g.Enemies()[0].gameObject.GetType().Name);
-            GameDifficultyParameters.mainPower = 20;
-            g.PlayStage(20000);
             Assert.True(GameFixture.Field<bool>(g.Shmup, "finalCredits"));
             g.Drawing = true;
             g.Step(60);

@@ -42,7 +42,7 @@ namespace com.welsavio.engine.game.objecthandling.adder
 			clusters = resourceAdapter.loadTextDataFileAsString(Main.resdir + "/adder/clusters" + levelNumber + ".txt");
 			clustersHeavy = resourceAdapter.loadTextDataFileAsString(Main.resdir + "/adder/clusters" + levelNumber + "b.txt");
 
-			// Cluster numbers run from 0 up to the last entry of the first row, so the last id
+			// Cluster numbers run from 0 up to the last entry of the first column, so the last id
 			// plus 1 is the count of clusters.
 			maxClusterNumber = 1 + parser.toInteger(clusters[0][clusters[0].Length - 1], 10);
 			maxClusterNumberHeavy = 1 + parser.toInteger(clustersHeavy[0][clustersHeavy[0].Length - 1], 10);
@@ -121,8 +121,8 @@ namespace com.welsavio.engine.game.objecthandling.adder
 				int xx = (int) level[1][i];
 				int yy = (int) level[2][i];
 				int clusterNumber = level[3][i];
-				// Column j describes one enemy: row 0 cluster id, row 1 delay, rows 2 and 3 x and
-				// y offsets, row 4 object name, row 5 script name.
+				// Line j describes one enemy: column 0 cluster id, column 1 delay, columns 2 and 3
+				// x and y offsets, column 4 object name, column 5 script name.
 				for (int j = 0; j < currentClusterType[0].Length; j++)
 				{
 					if (clusterNumber == parser.toInteger(currentClusterType[0][j], 10))

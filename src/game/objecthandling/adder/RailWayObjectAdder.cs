@@ -34,8 +34,8 @@ namespace com.welsavio.engine.game.objecthandling.adder
             this.adderInits = adderInits;
             this.clusters = resourceAdapter.loadTextDataFileAsString(Main.resdir + "/adder/clusters" + levelNumber + ".txt");
             this.clustersHeavy = resourceAdapter.loadTextDataFileAsString(Main.resdir + "/adder/clusters" + levelNumber + "b.txt");
-            // The cluster id in the last column of row 0 is taken as the highest id, so the row
-            // must be sorted ascending; with ids 0..7 this gives 8 choices.
+            // The cluster id on the last line is taken as the highest id, so the lines must be
+            // sorted ascending; with ids 0..7 this gives 8 choices.
             this.maxClusterNumber = 1 + parser.toInteger(clusters[0][clusters[0].Length - 1], 10);
             this.maxClusterNumberHeavy = 1 + parser.toInteger(clustersHeavy[0][clustersHeavy[0].Length - 1], 10);
             this.maxCurrentClusterNumber = maxClusterNumber;
@@ -125,9 +125,9 @@ namespace com.welsavio.engine.game.objecthandling.adder
                 int lx = level[1][i];
                 int ly = level[2][i];
                 int clusterType = level[3][i];
-                // Each column of the cluster file is one enemy. Columns whose row-0 id matches
-                // belong to this cluster, with row 1 as the slot offset, rows 2-3 as the position
-                // offset, and rows 4-5 as the object and script names.
+                // Each line of the cluster file is one enemy. Lines whose column-0 id matches
+                // belong to this cluster, with column 1 as the slot offset, columns 2-3 as the
+                // position offset, and columns 4-5 as the object and script names.
                 for (int j = 0; j < currentClusterType[0].Length; j++)
                 {
                     if (clusterType == parser.toInteger(currentClusterType[0][j], 10))

@@ -34,8 +34,8 @@ namespace com.welsavio.engine.game.objecthandling.adder
 			this.parser = parser;
 			this.gameObjectCollection = gameObjectCollection;
 			this.scriptCollection = scriptCollection;
-			// Each cluster file is six rows: cluster id, time offset, x offset, y offset, object
-			// name and script name, with one column per enemy.
+			// Each cluster file line is one enemy, in six columns: cluster id, time offset, x
+			// offset, y offset, object name and script name.
 			clusters = resourceAdapter
 					.loadTextDataFileAsString(Main.resdir + "/adder/clusters"
 							+ levelNumber + ".txt");
@@ -45,7 +45,7 @@ namespace com.welsavio.engine.game.objecthandling.adder
 			clustersBoss = resourceAdapter
 					.loadTextDataFileAsString(Main.resdir + "/adder/clusters"
 							+ levelNumber + "boss.txt");
-			// The last column of row 0 is taken as the highest cluster id, so the files must keep
+			// The id on the last line is taken as the highest cluster id, so the files must keep
 			// ids sorted ascending.
 			maxClusterNumber = 1 + parser.toInteger(clusters[0][clusters[0].Length - 1], 10);
 			maxClusterNumberHeavy = 1 + parser.toInteger(clustersHeavy[0][clustersHeavy[0].Length - 1], 10);
@@ -159,7 +159,7 @@ namespace com.welsavio.engine.game.objecthandling.adder
 				int x = level[1][i];
 				int y = level[2][i];
 				int type = level[3][i];
-				// Every column whose id matches the chosen type is added, so one cluster can spawn
+				// Every line whose id matches the chosen type is added, so one cluster can spawn
 				// several enemies at different time offsets.
 				for (int j = 0; j < currentClusterType[0].Length; j++) {
 					if (type == parser.toInteger(currentClusterType[0][j], 10)) {

@@ -6,8 +6,8 @@ namespace com.welsavio.engine.game.shmup.backgrounds {
         ImageAdapter[] images;
         string[] filenames;
         public BackgroundImageCollection(ResourceAdapter resourceAdapter) {
-            // Only the first row of the resource list is read; each entry there is both a lookup
-            // name and a file under the backgrounds folder.
+            // Only the first column of the resource list is read; each entry there is both a
+            // lookup name and a file under the backgrounds folder.
             string[][] resourcesTextfile = resourceAdapter.loadTextDataFileAsString(Main.resdir + "/backgrounds/resources.txt");
             images = new ImageAdapter[resourcesTextfile[0].Length];
             filenames = new string[resourcesTextfile[0].Length];

@@ -4,8 +4,8 @@ namespace com.welsavio.engine.game.shmup.backgrounds {
 	using ParserAdapter = com.welsavio.engine.adapters.ParserAdapter;
 
 	/// <summary>
-	/// Scenery loaded from a column-oriented text file. Row 0 holds image names and rows 1 to 8
-	/// hold x, y, z, scale, speed, r, g and b.
+	/// Scenery loaded from a text file with one object a line. Column 0 holds image names and
+	/// columns 1 to 8 hold x, y, z, scale, speed, r, g and b.
 	/// </summary>
 	public class BackgroundObjectCollection {
 		private BackgroundImageCollection imageCollection;
@@ -19,8 +19,8 @@ namespace com.welsavio.engine.game.shmup.backgrounds {
 			this.imageCollection = imageCollection;
 			string[][] tmpObjectPatternData = resourceAdapter.loadTextDataFileAsString(Main.resdir + "/backgrounds/" + filename);
             
-			// The object count comes from the length of row 0. Every other row must have at least
-			// that many entries, or indexing throws.
+			// The object count comes from the length of column 0, one object a line. Every line
+			// must have all nine columns, or indexing throws.
 			objects = new BackgroundObject[tmpObjectPatternData[0].Length];
 			for (int i = 0; i < objects.Length; i++) {
 				objects[i] = new BackgroundObject();
