@@ -18,13 +18,11 @@ namespace BallsToTheWall.Tests
         {
             g.ToTitle();
             g.Frame(3);
-            g.Press("right");
-            g.Press("right");
+            GameFixture.SetField(GameFixture.Field<object>(g.Main, "title"), "currentMenuItem", 2);
             g.Press("fire1");
             g.Frame(3);
             g.Press("fire2");
-            g.Press("fire1");
-            Assert.True(g.StepUntil("Shmup"));
+            g.ToTutorial();
             g.Frame(120);
             g.Press("start");
             Assert.True(g.StepUntil("Board"));

@@ -172,13 +172,19 @@ namespace BallsToTheWall.Tests
             Assert.True(StepUntil("Title"), "stuck in " + State + (Paused ? " (paused)" : ""));
         }
 
-        /// <summary>Starts a new game from the title and ends its tutorial with Start.</summary>
-        public void ToBoard()
+        /// <summary>Starts a new game from the title: its tutorial stage.</summary>
+        public void ToTutorial()
         {
             ToTitle();
             SetField(Field<object>(Main, "title"), "currentMenuItem", 0);
             Press("fire1");
             Assert.True(StepUntil("Shmup"));
+        }
+
+        /// <summary>Starts a new game and ends its tutorial with Start.</summary>
+        public void ToBoard()
+        {
+            ToTutorial();
             Press("start");
             Assert.True(StepUntil("Board"));
             Press("");

@@ -45,6 +45,14 @@ namespace BallsToTheWall.Tests
         }
 
         [Fact]
+        public void TheTutorialEndsOnTheBoardOnceTheAntagonistIsBeaten()
+        {
+            g.ToTutorial();
+            Assert.True(g.PlayStage(60000) > 0);
+            Assert.Equal("Board", g.State);
+        }
+
+        [Fact]
         public void EveryStageStartsSpawnsAndEnds()
         {
             g.ToBoard();
