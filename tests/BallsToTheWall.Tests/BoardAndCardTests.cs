@@ -29,7 +29,7 @@ namespace BallsToTheWall.Tests
         {
             g.ToTitle();
             Title title = GameFixture.Field<Title>(g.Main, "title");
-            GameFixture.SetField(title, "currentMenuItem", 0);
+            g.TitleMenuItem = 0;
             g.Press("left");
             g.Press("fire1");
             Assert.Equal(1, GameFixture.Field<int>(title, "mode"));

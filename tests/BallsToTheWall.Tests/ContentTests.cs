@@ -18,7 +18,7 @@ namespace BallsToTheWall.Tests
         {
             g.ToTitle();
             g.Frame(3);
-            GameFixture.SetField(GameFixture.Field<object>(g.Main, "title"), "currentMenuItem", 2);
+            g.TitleMenuItem = 2;
             g.Press("fire1");
             g.Frame(3);
             g.Press("fire2");

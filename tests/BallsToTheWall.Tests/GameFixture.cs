@@ -55,6 +55,13 @@ namespace BallsToTheWall.Tests
         public string State { get { return Field<object>(Main, "currentState").GetType().Name; } }
         public bool Paused { get { return Field<bool>(Main, "gamePaused"); } }
 
+        /// <summary>The highlighted entry of the title menu: 0 start, 1 exit, 2 about.</summary>
+        public int TitleMenuItem
+        {
+            get { return Field<int>(Field<object>(Main, "title"), "currentMenuItem"); }
+            set { SetField(Field<object>(Main, "title"), "currentMenuItem", value); }
+        }
+
         /// <summary>Sets the keys that MonoGame's Keyboard reports down, as SDL's key events do.</summary>
         public void Keys(params Keys[] keys)
         {
@@ -129,11 +136,17 @@ namespace BallsToTheWall.Tests
             }
         }
 
+        private static System.Collections.ICollection freeVoices;
+
         private static int FreeVoices()
         {
-            Type controller = typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.OpenALSoundController");
-            object instance = controller.GetProperty("Instance", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            return ((System.Collections.ICollection)Field<object>(instance, "availableSourcesCollection")).Count;
+            if (freeVoices == null)
+            {
+                Type controller = typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.OpenALSoundController");
+                object instance = controller.GetProperty("Instance", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                freeVoices = Field<System.Collections.ICollection>(instance, "availableSourcesCollection");
+            }
+            return freeVoices.Count;
         }
 
         /// <summary>Runs frames until the state has the given name; false if it never does.</summary>
@@ -176,7 +189,7 @@ namespace BallsToTheWall.Tests
         public void ToTutorial()
         {
             ToTitle();
-            SetField(Field<object>(Main, "title"), "currentMenuItem", 0);
+            TitleMenuItem = 0;
             Press("fire1");
             Assert.True(StepUntil("Shmup"));
         }

@@ -1,4 +1,3 @@
-using com.welsavio.engine.game.title;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -14,11 +13,6 @@ namespace BallsToTheWall.Tests
         public InputTests(GameFixture g)
         {
             this.g = g;
-        }
-
-        private int TitleMenuItem()
-        {
-            return GameFixture.Field<int>(GameFixture.Field<Title>(g.Main, "title"), "currentMenuItem");
         }
 
         private void Tap(Keys key)
@@ -37,9 +31,9 @@ namespace BallsToTheWall.Tests
 
             Tap(Keys.A);
             Assert.True(GameFixture.Field<bool>(g.Main, "controllSelected"));
-            int before = TitleMenuItem();
+            int before = g.TitleMenuItem;
             Tap(Keys.Right);
-            Assert.Equal((before + 1) % 3, TitleMenuItem());
+            Assert.Equal((before + 1) % 3, g.TitleMenuItem);
         }
 
         [Fact]
@@ -50,9 +44,9 @@ namespace BallsToTheWall.Tests
             GameFixture.SetField(g.Game, "controllerSelectedIndex", PlayerIndex.One);
             try
             {
-                int before = TitleMenuItem();
+                int before = g.TitleMenuItem;
                 Tap(Keys.Right);
-                Assert.Equal(before, TitleMenuItem());
+                Assert.Equal(before, g.TitleMenuItem);
             }
             finally
             {

@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.IO;
 using com.welsavio.engine.game;
 using com.welsavio.engine.game.board;
-using com.welsavio.engine.game.hud;
 using com.welsavio.engine.game.objecthandling;
 using Xunit;
 
