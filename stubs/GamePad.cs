@@ -2,7 +2,9 @@
 // for Game1 (same namespace, so Game1's calls reach it) and is compiled in only when the build is
 // asked for it: dotnet build -p:PadStandIn=true.
 // Pad One is a plain game pad driven from keys that the keyboard map leaves free: Enter is Start,
-// Backspace is Back, and U unplugs the pad and plugs it back. Vibration is printed when it changes.
+// Backspace is Back, 1 2 3 4 are A B X Y, I K J L the D-pad (up, down, left, right), T G F H the
+// left stick (the same), and U unplugs the pad and plugs it back. Vibration is printed when it
+// changes.
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -37,7 +39,18 @@ namespace BallsToTheWall
             {
                 buttons |= Buttons.Back;
             }
-            return new GamePadState(new GamePadThumbSticks(), new GamePadTriggers(), new GamePadButtons(buttons), new GamePadDPad());
+            buttons |= keyboard.IsKeyDown(Keys.D1) ? Buttons.A : 0;
+            buttons |= keyboard.IsKeyDown(Keys.D2) ? Buttons.B : 0;
+            buttons |= keyboard.IsKeyDown(Keys.D3) ? Buttons.X : 0;
+            buttons |= keyboard.IsKeyDown(Keys.D4) ? Buttons.Y : 0;
+            GamePadDPad dPad = new GamePadDPad(Pressed(keyboard, Keys.I), Pressed(keyboard, Keys.K), Pressed(keyboard, Keys.J), Pressed(keyboard, Keys.L));
+            Vector2 leftStick = new Vector2((keyboard.IsKeyDown(Keys.H) ? 1 : 0) - (keyboard.IsKeyDown(Keys.F) ? 1 : 0), (keyboard.IsKeyDown(Keys.T) ? 1 : 0) - (keyboard.IsKeyDown(Keys.G) ? 1 : 0));
+            return new GamePadState(new GamePadThumbSticks(leftStick, Vector2.Zero), new GamePadTriggers(), new GamePadButtons(buttons), dPad);
+        }
+
+        private static ButtonState Pressed(KeyboardState keyboard, Keys key)
+        {
+            return keyboard.IsKeyDown(key) ? ButtonState.Pressed : ButtonState.Released;
         }
 
         /// <summary>
