@@ -1,3 +1,5 @@
+using BallsToTheWall.AdapterImpl;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 namespace BallsToTheWall.Tests
@@ -38,6 +40,14 @@ namespace BallsToTheWall.Tests
             Assert.True(g.StepUntil("Shmup"));
             g.Step(400);
             g.Frame(3);
+        }
+
+        [Fact]
+        public void SheetsSplitIntoTheirWholeTiles()
+        {
+            ImageAdapterImpl sheet = new ImageAdapterImpl(new Texture2D(g.Game.GraphicsDevice, 100, 70));
+            Assert.All(sheet.split(32, 32, false), tile => Assert.Equal(32, tile.getWidth()));
+            Assert.All(sheet.rowSplit(32, false), tile => Assert.Equal(32, tile.getHeight()));
         }
     }
 }

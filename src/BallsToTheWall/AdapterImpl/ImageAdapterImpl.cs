@@ -94,14 +94,14 @@ namespace BallsToTheWall.AdapterImpl
         }
         public com.welsavio.engine.adapters.ImageAdapter[] split(int width, int height, bool delete)
         {
-            // The array is sized with integer division, but the loops also step into any partial
-            // tile at the edge. For those sizes, GetData or the array index goes out of range.
+            // The array is sized with integer division, and the loops stop before any partial
+            // tile at the edge, so a sheet's leftover pixels are not split off.
             com.welsavio.engine.adapters.ImageAdapter[] imageAdapters = new com.welsavio.engine.adapters.ImageAdapter[(int)(image.Width / width) * (int)(image.Height / height)];
             int counter = 0;
             // Tiles are numbered row by row: left to right, then top to bottom.
-            for (int y = 0; y < image.Height; y += height)
+            for (int y = 0; y + height <= image.Height; y += height)
             {
-                for (int x = 0; x < image.Width; x += width)
+                for (int x = 0; x + width <= image.Width; x += width)
                 {
                     Rectangle rect = new Rectangle(x, y, width, height);
                     Color[] pixels = new Color[rect.Width * rect.Height];
@@ -129,10 +129,10 @@ namespace BallsToTheWall.AdapterImpl
             com.welsavio.engine.adapters.ImageAdapter[] imageAdapters = new com.welsavio.engine.adapters.ImageAdapter[(int)(image.Width / size) * (int)(image.Height / size)];
             int counter = 0;
             // Unlike split, tiles are numbered column by column, top to bottom first.
-            for (int x = 0; x < image.Width; x += size)
+            for (int x = 0; x + size <= image.Width; x += size)
             {
 
-                for (int y = 0; y < image.Height; y += size)
+                for (int y = 0; y + size <= image.Height; y += size)
                 {
                     Rectangle rect = new Rectangle(x, y, size, size);
                     Color[] pixels = new Color[rect.Width * rect.Height];
