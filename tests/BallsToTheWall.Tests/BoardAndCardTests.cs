@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using com.welsavio.engine.adapters;
 using com.welsavio.engine.game.audio;
 using com.welsavio.engine.game.board;
@@ -146,6 +147,22 @@ namespace BallsToTheWall.Tests
         }
 
         [Fact]
+        public void SeventyCardsWithOneUsedCloseTheirGap()
+        {
+            CardManager cards = NewCardManager();
+            cards.cardCollected(Card.TYPE_SHIELD);
+            for (int i = 1; i < CardManager.MAX_CARDS; i++)
+            {
+                cards.cardCollected(Card.TYPE_DRONE);
+            }
+            GameDifficultyParameters.energy = 0;
+            cards.cardUsed(0);
+            cards.prepareForView();
+            Assert.Equal(CardManager.MAX_CARDS - 2, cards.getMaxFor());
+            Assert.True(GameFixture.Field<CollectedCard[]>(cards, "collectedCards")[CardManager.MAX_CARDS - 1].isEmptySlot());
+        }
+
+        [Fact]
         public void TheExplosionHaloIsPivotedAtItsMiddle()
         {
             RecordingImage core = new RecordingImage(), halo = new RecordingImage(), outer = new RecordingImage();
@@ -156,20 +173,22 @@ namespace BallsToTheWall.Tests
             Assert.Equal(halo.getHeight() / 2, halo.OffsetY);
         }
 
-        /// <summary>An image that remembers the pivot of its last draw.</summary>
-        private class RecordingImage : ImageAdapter
+        /// <summary>An image that remembers the pivot of its last draw and where it was drawn.</summary>
+        internal class RecordingImage : ImageAdapter
         {
             public int OffsetX, OffsetY;
+            public List<int[]> Drawn = new List<int[]>();
 
             public void draw(int x, int y) { }
             public void draw(int x, int y, float angle) { }
             public void draw(int x, int y, float angle, int alpha) { }
-            public void draw(int x, int y, float angle, int alpha, int offsetX, int offsetY) { }
+            public void draw(int x, int y, float angle, int alpha, int offsetX, int offsetY) { Drawn.Add(new[] { x, y }); }
             public void draw(int x, int y, float angle, int alpha, int offsetX, int offsetY, int r, int g, int b) { }
             public void draw(int x, int y, float angle, int alpha, int offsetX, int offsetY, int r, int g, int b, float scale)
             {
                 OffsetX = offsetX;
                 OffsetY = offsetY;
+                Drawn.Add(new[] { x, y });
             }
             public void draw(int x, int y, float angle, int alpha, int offsetX, int offsetY, int r, int g, int b, float scaleX, float scaleY) { }
             public ImageAdapter[] split(int width, int height, bool deleteOriginal) { return null; }

@@ -1,4 +1,6 @@
 using BallsToTheWall.AdapterImpl;
+using com.welsavio.engine.adapters;
+using com.welsavio.engine.game.hud;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
@@ -48,6 +50,18 @@ namespace BallsToTheWall.Tests
             ImageAdapterImpl sheet = new ImageAdapterImpl(new Texture2D(g.Game.GraphicsDevice, 100, 70));
             Assert.All(sheet.split(32, 32, false), tile => Assert.Equal(32, tile.getWidth()));
             Assert.All(sheet.rowSplit(32, false), tile => Assert.Equal(32, tile.getHeight()));
+        }
+
+        [Fact]
+        public void PunctuationKeepsTextOnItsLine()
+        {
+            Font font = new Font(g.Resources);
+            BoardAndCardTests.RecordingImage a = new BoardAndCardTests.RecordingImage(), b = new BoardAndCardTests.RecordingImage();
+            ImageAdapter[] letters = GameFixture.Field<ImageAdapter[]>(font, "letters");
+            letters[0] = a;
+            letters[1] = b;
+            font.drawText(100, 200, "a.Zb", 1, 255, 255, 255, 255);
+            Assert.Equal(new[] { 100 + a.getWidth() + 5, 200 }, b.Drawn[1]);
         }
     }
 }

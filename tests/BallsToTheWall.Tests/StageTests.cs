@@ -35,6 +35,8 @@ namespace BallsToTheWall.Tests
                     last = id;
                     Assert.True(objects.getObjectByName(clusters[4][line]) != null, name + ": " + clusters[4][line]);
                     Assert.True(scripts.getScriptByName(clusters[5][line]) != null, name + ": " + clusters[5][line]);
+                    // A script is named by its class name in lower case.
+                    Assert.Equal(clusters[5][line], scripts.getScriptByName(clusters[5][line]).GetType().Name.ToLower());
                 }
                 bool boss = name.EndsWith("boss.txt");
                 bool hiway = name.StartsWith("clusters7");
@@ -70,6 +72,27 @@ namespace BallsToTheWall.Tests
                 }
                 Assert.True(cleared, tile + " is never cleared");
             }
+        }
+
+        [Fact]
+        public void TheRailwayGoesOnWhenAWagonIsShotBeforeItLetsTheNextOneIn()
+        {
+            g.ToBoard();
+            g.PickTile("railTile");
+            Assert.True(g.StepUntil("Shmup"));
+            object levels = GameFixture.Field<object>(g.Shmup, "levels");
+            object railway = GameFixture.Field<object>(levels, "currentLevel");
+            GameObjectVariables wagon = null;
+            for (int i = 0; i < 3000 && (wagon == null || wagon.gameObject == null); i++)
+            {
+                g.Step();
+                wagon = GameFixture.Field<GameObjectVariables>(railway, "lastEnemyAdded");
+            }
+            Assert.False(wagon.okToAddnextEnemy);
+            g.Objects.removeEnemy(wagon.arrayIndex);
+            int position = GameFixture.Field<int>(levels, "currentClusterPos");
+            g.Step(60);
+            Assert.True(GameFixture.Field<int>(levels, "currentClusterPos") > position);
         }
 
         [Fact]

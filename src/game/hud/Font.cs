@@ -160,7 +160,7 @@ namespace com.welsavio.engine.game.hud
                         buttons[txt[i] - 65].draw((int)x, (int)y, 0, alpha, 0, buttons[txt[i] - 65].getHeight() >> 1, r, g, b, scale);
                         x += getButtonWidth(txt[i], scale);
                     }
-                    else if (c >= 10)
+                    else if (c == 10)
                     {
                         x = origX;
                         // Line height is the height of 'a' times yPadding, so 1.2 gives 20% gap.
@@ -200,7 +200,7 @@ namespace com.welsavio.engine.game.hud
         {
             if (number < 10)
             {
-                drawText(x, y, "0", scale);
+                drawText(x, y, "0", scale, alpha);
                 drawNumber(number, x + getNumberWidth('0', scale), y, scale, alpha);
             }
             else

@@ -138,7 +138,7 @@ public class ScriptCollection
 		{
 			return lakeBossScript;
 		}
-		else if("constructbosscript".Equals(name))
+		else if("constructbossscript".Equals(name))
 		{
 			return constructBossScript;
 		}

@@ -227,8 +227,7 @@ namespace com.welsavio.engine.game.board.cards {
 				for(int i = 0; i < max; i++){
 					if(collectedCards[i].isEmptySlot()){
 						// Shifts all later cards down over the empty slot and repeats until no
-						// card follows a gap. copyCards reads index max, so max must stay below
-						// MAX_CARDS.
+						// card follows a gap.
 						copyCards(i, max);
 						outlaw = true;
 					} else if(outlaw){
@@ -240,7 +239,12 @@ namespace com.welsavio.engine.game.board.cards {
 
 		private void copyCards(int index, int max){
 			for(int i = index; i < max; i++){
-				collectedCards[i].copy(collectedCards[i + 1]);
+				// The last of all slots has nothing after it, so it is emptied instead.
+				if(i + 1 < MAX_CARDS) {
+					collectedCards[i].copy(collectedCards[i + 1]);
+				} else {
+					collectedCards[i].clear(cardCollection.nullCard);
+				}
 			}
 		}
 

@@ -211,11 +211,10 @@ namespace com.welsavio.engine.game.objecthandling.adder
             }
             else
             {
-                // If the tracked enemy has been removed, the timeline stalls here until
-                // lastEnemyAdded is reset.
+                // If the tracked enemy has been removed, it no longer holds the next one back.
                 if (lastEnemyAdded.gameObject == null)
                 {
-                    return false;
+                    return true;
                 }
                 return lastEnemyAdded.okToAddnextEnemy;
             }

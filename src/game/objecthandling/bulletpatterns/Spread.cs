@@ -28,10 +28,10 @@ namespace com.welsavio.engine.game.objecthandling.bulletpatterns
         private void shoot(BulletPatternVariables patternVariables, GameObjectCreator gameObjectCreator, GameObjectCollection gameObjectCollection, GameObjectVariables motherVariables)
         {
             gameObjectCreator.getSounds().enemyFire2.play((0), (0), (50));
-            // This gives the starting angle of the fan, which then steps by ringSize/(n-1). With
-            // numBullets = 1 the step divides by zero; the integer division leaves a float result,
-            // so an infinite or NaN step follows.
-            bulletVariables.direction = patternVariables.ringStartDirection - patternVariables.ringSize - (patternVariables.ringSize / (float)(2));
+            // The fan starts half a ring above ringStartDirection and steps down by ringSize/(n-1),
+            // so it is centred on it. With numBullets = 1 the step divides by zero; the integer
+            // division leaves a float result, so an infinite or NaN step follows.
+            bulletVariables.direction = patternVariables.ringStartDirection + (patternVariables.ringSize / (float)(2));
             bulletVariables.x = patternVariables.x;
             bulletVariables.y = patternVariables.y;
             bulletVariables.speed = (float)(2);

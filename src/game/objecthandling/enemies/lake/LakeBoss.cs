@@ -94,7 +94,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies.lake {
 		/// The tip offset is computed for the upper arm; the lower shot subtracts y to mirror it.
 		/// </summary>
 		private void firePinWeapon(GameObjectCreator gameObjectCreator, GameObjectVariables gameObjectVariables) {
-			calcPinWeaponCoords(gameObjectVariables.facing, gameObjectVariables.tmp3, gameObjectVariables);
+			calcPinWeaponCoords(gameObjectVariables.facing, -gameObjectVariables.tmp3, gameObjectVariables);
 			
 			bulletVariables.tmp2 = 28;
 			// Fetched each shot so the aim uses the player's current position.

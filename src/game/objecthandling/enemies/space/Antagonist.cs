@@ -241,6 +241,8 @@ namespace com.welsavio.engine.game.objecthandling.enemies.space
             {
                 deadAnim = true;
                 deadAnimSinIndex = 0;
+                // The stage's button is kept before the branches below set the next stage's.
+                int beatenLetter = gameObjectVariables.button.letter;
                 if (state == 0) //FATLASER
                 {
                     // Set only here, so every later knock-back swings around this stage-0 x.
@@ -332,7 +334,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies.space
                 }
                 // Only stage endings get here and record the button just beaten.
                 state++;
-                gameObjectCreator.setLastDeadButton(gameObjectVariables.button.letter);
+                gameObjectCreator.setLastDeadButton(beatenLetter);
             }
             return false;
         }

@@ -20,10 +20,14 @@ namespace com.welsavio.engine.game.objecthandling.movement.scripts
             }
             else if (script.pos == 1)
             {
-                // Phase 1 only returns speed to zero; nothing here advances pos past 1.
+                // Phase 1 returns speed to zero, then moves on to the hold.
                 if (variables.speed < 0)
                 {
                     variables.speed++;
+                }
+                else
+                {
+                    script.pos++;
                 }
             }
             else if (script.pos == 2)
