@@ -367,6 +367,7 @@ namespace com.welsavio.engine.game.objecthandling
                             }
                             this.startDeleteAllBullets();
                             GameDifficultyParameters.bombAtDeath = false;
+                            GameDifficultyParameters.energy = 0;
                         }
                         else
                         {
@@ -777,9 +778,9 @@ namespace com.welsavio.engine.game.objecthandling
         private void deleteAllBullets()
         {
             // Clears enemy bullets in blocks of 16 per frame, adding a small explosion for each
-            // one. It stops once fewer than 16 slots remain, so with 800 slots the last 16 (784 to
-            // 799) are never reached, which also keeps i + 16 within the array.
-            if (this.deleteBulletsIndex >= this.enemyBullets.Length - 16)
+            // one. It stops once fewer than 16 slots remain, so with 800 slots the last block (784
+            // to 799) is still cleared, and i + 16 stays within the array.
+            if (this.deleteBulletsIndex > this.enemyBullets.Length - 16)
             {
                 return;
             }

@@ -136,9 +136,7 @@ namespace com.welsavio.engine.game.objecthandling.main {
 				drawBigFeathers(xx, yy, alpha, 255, 128, 0);
 
 				drawLaserDomes(gameObjectVariables, xx, yy, alpha, -140 - domeAngle / 4, 255, 128, 0);
-				// This call uses featherAngle where the non-berserk branch uses domeAngle, so the
-				// two modes swing the lower pod differently.
-				drawLaserDomes(gameObjectVariables, xx, yy, alpha, 140 + featherAngle / 4, 255, 128, 0);
+				drawLaserDomes(gameObjectVariables, xx, yy, alpha, 140 + domeAngle / 4, 255, 128, 0);
 
 				this.featherU.draw(xx + 13, yy - 25, (int) featherAngle, alpha, 4, 29, 255, 128, 0);
 				this.featherD.draw(xx + 13, yy + 25, -(int) featherAngle, alpha, 4, 2, 255, 128, 0);

@@ -54,6 +54,7 @@ public class MovingExplosionFactory: GameObject {
 		// the last explosion or after it leaves the screen by 32 pixels.
 		if(gameObjectVariables.outSideScreen(32) || gameObjectVariables.tmp3==gameObjectVariables.tmp4) {
 			gameObjectVariables.gameObject = null;
+			return;
 		}
 		gameObjectVariables.tmp1++;
 		if(gameObjectVariables.tmp1>=gameObjectVariables.tmp2) {

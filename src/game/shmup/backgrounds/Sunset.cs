@@ -24,7 +24,7 @@ namespace com.welsavio.engine.game.shmup.backgrounds {
 
 		public void draw (float brightness) {
 			// brightness tints the sky and stars equally: 1 gives full colour and 0 gives black.
-			image.draw (0, 0, 0, 255, 0, 0, (int)(255 * brightness), (int)(255 * brightness), (int)(255 * brightness), 12.8f, 2.4f);
+			image.draw (0, 0, 0, 255, 0, 0, (int)(255 * brightness), (int)(255 * brightness), (int)(255 * brightness), 12.8f, 2);
 			for (int i = 0; i < starsX.Length; i++) {
 				star.draw (starsX[i], starsY[i], 0, 192, 0, 0, (int)(255 * brightness), (int)(255 * brightness), (int)(255 * brightness), starsScale[i], 2);
 			}

@@ -38,8 +38,8 @@ public class SuperSpace : Background {
 		for(int a=0; a<starsX.Length; a++) {
 			// A star of scale 1 moves 14 pixels per frame; one of scale 3.1 moves 43.
 			starsX[a] -= (int)(14*starsScale[a]);
-			// Stars that pass x 30 wrap to 1310, off the right of the screen.
-			if(starsX[a]<30) {
+			// Stars that pass x -30, off the left of the screen, wrap to 1310, off the right.
+			if(starsX[a]<-30) {
 				starsX[a] = 1310;
 			}
 		}
