@@ -126,29 +126,29 @@ namespace com.welsavio.engine.game.objecthandling
             {
                 this.pickups[i] = new GameObjectVariables();
             }
-            for (int i2 = 0; i2 < this.smoke.Length; i2++)
+            for (int i = 0; i < this.smoke.Length; i++)
             {
-                this.smoke[i2] = new GameObjectVariables();
+                this.smoke[i] = new GameObjectVariables();
             }
-            for (int i3 = 0; i3 < this.explosions.Length; i3++)
+            for (int i = 0; i < this.explosions.Length; i++)
             {
-                this.explosions[i3] = new GameObjectVariables();
+                this.explosions[i] = new GameObjectVariables();
             }
-            for (int i4 = 0; i4 < this.enemies.Length; i4++)
+            for (int i = 0; i < this.enemies.Length; i++)
             {
-                this.enemies[i4] = new GameObjectVariables();
+                this.enemies[i] = new GameObjectVariables();
             }
-            for (int i5 = 0; i5 < this.enemyBullets.Length; i5++)
+            for (int i = 0; i < this.enemyBullets.Length; i++)
             {
-                this.enemyBullets[i5] = new GameObjectVariables();
+                this.enemyBullets[i] = new GameObjectVariables();
             }
-            for (int i6 = 0; i6 < this.mainBullets.Length; i6++)
+            for (int i = 0; i < this.mainBullets.Length; i++)
             {
-                this.mainBullets[i6] = new GameObjectVariables();
+                this.mainBullets[i] = new GameObjectVariables();
             }
-            for (int i7 = 0; i7 < this.mainDrones.Length; i7++)
+            for (int i = 0; i < this.mainDrones.Length; i++)
             {
-                this.mainDrones[i7] = new GameObjectVariables();
+                this.mainDrones[i] = new GameObjectVariables();
             }
             this.main = new GameObjectVariables();
             this.main.gameObject = gameObjectCollection.getMainPlayer();
@@ -167,11 +167,11 @@ namespace com.welsavio.engine.game.objecthandling
             {
                 return true;
             }
-            // Button 8 ends a tutorial stage early. The flag is cleared so the same press is not
+            // Start ends a tutorial stage early. The flag is cleared so the same press is not
             // seen again, and the counter check stops a second start while the fade is running.
-            if (tutorial && inputHelper.buttonUnrepeat[8] && stageFinishedCounter == 0)
+            if (tutorial && inputHelper.buttonUnrepeat[InputHelper.STARTBUTTON] && stageFinishedCounter == 0)
             {
-                inputHelper.buttonUnrepeat[8] = false;
+                inputHelper.buttonUnrepeat[InputHelper.STARTBUTTON] = false;
                 initiateStageFinsihed();
             }
             if (this.playerDeadCounter2 > 0)
@@ -205,25 +205,25 @@ namespace com.welsavio.engine.game.objecthandling
             {
                 this.pickups[i].update(this);
             }
-            for (int i2 = 0; i2 < this.smoke.Length; i2++)
+            for (int i = 0; i < this.smoke.Length; i++)
             {
-                this.smoke[i2].update(this);
+                this.smoke[i].update(this);
             }
-            for (int i3 = 0; i3 < this.explosions.Length; i3++)
+            for (int i = 0; i < this.explosions.Length; i++)
             {
-                this.explosions[i3].update(this);
+                this.explosions[i].update(this);
             }
-            for (int i4 = 0; i4 < this.enemies.Length; i4++)
+            for (int i = 0; i < this.enemies.Length; i++)
             {
-                this.enemies[i4].update(this);
+                this.enemies[i].update(this);
             }
-            for (int i5 = 0; i5 < this.enemyBullets.Length; i5++)
+            for (int i = 0; i < this.enemyBullets.Length; i++)
             {
-                this.enemyBullets[i5].update(this);
+                this.enemyBullets[i].update(this);
             }
-            for (int i6 = 0; i6 < this.mainBullets.Length; i6++)
+            for (int i = 0; i < this.mainBullets.Length; i++)
             {
-                this.mainBullets[i6].update(this);
+                this.mainBullets[i].update(this);
             }
             for (int j = 0; j < this.mainDrones.Length; j++)
             {
@@ -234,17 +234,17 @@ namespace com.welsavio.engine.game.objecthandling
 
         public void draw()
         {
-            for (int i4 = 0; i4 < this.enemies.Length; i4++)
+            for (int i = 0; i < this.enemies.Length; i++)
             {
-                this.enemies[i4].draw(this);
+                this.enemies[i].draw(this);
             }
-            for (int i5 = 0; i5 < this.mainBullets.Length; i5++)
+            for (int i = 0; i < this.mainBullets.Length; i++)
             {
-                this.mainBullets[i5].draw(this);
+                this.mainBullets[i].draw(this);
             }
-            for (int i7 = 0; i7 < this.mainDrones.Length; i7++)
+            for (int i = 0; i < this.mainDrones.Length; i++)
             {
-                this.mainDrones[i7].draw(this);
+                this.mainDrones[i].draw(this);
             }
             // Blinks the player while invulnerable: drawn on two frames out of every four of
             // undeadCounter (0 and 1 modulo 4). C# % keeps the sign, so for a negative counter
@@ -258,29 +258,29 @@ namespace com.welsavio.engine.game.objecthandling
             {
                 this.smoke[i].draw(this);
             }
-            for (int i2 = 0; i2 < this.pickups.Length; i2++)
+            for (int i = 0; i < this.pickups.Length; i++)
             {
-                this.pickups[i2].draw(this);
+                this.pickups[i].draw(this);
             }
             // Only explosions are drawn with additive blending; it has to be switched off again
             // before the enemy bullets are drawn.
             emptyImage.setAdditativeBlend(true);
-            for (int i3 = 0; i3 < this.explosions.Length; i3++)
+            for (int i = 0; i < this.explosions.Length; i++)
             {
-                this.explosions[i3].draw(this);
+                this.explosions[i].draw(this);
             }
             emptyImage.setAdditativeBlend(false);
-            for (int i6 = 0; i6 < this.enemyBullets.Length; i6++)
+            for (int i = 0; i < this.enemyBullets.Length; i++)
             {
-                this.enemyBullets[i6].draw(this);
+                this.enemyBullets[i].draw(this);
             }
             // Enemy button letters go in a separate pass after the bullets, so that they stay on
             // top of everything except the cockpit.
-            for (int i8 = 0; i8 < this.enemies.Length; i8++)
+            for (int i = 0; i < this.enemies.Length; i++)
             {
-                if (this.enemies[i8].button != null)
+                if (this.enemies[i].button != null)
                 {
-                    this.enemies[i8].drawButton(this);
+                    this.enemies[i].drawButton(this);
                 }
             }
             if (!this.playerDead && !this.playerDead2)
@@ -296,19 +296,19 @@ namespace com.welsavio.engine.game.objecthandling
             {
                 if (this.enemies[i].gameObject != null)
                 {
-                    for (int i2 = 0; i2 < this.mainBullets.Length; i2++)
+                    for (int j = 0; j < this.mainBullets.Length; j++)
                     {
-                        if (this.mainBullets[i2].gameObject != null)
+                        if (this.mainBullets[j].gameObject != null)
                         {
                             // Only the four small bullet types count as a double strike; every
                             // other main bullet passes false.
-                            doubleStrike = this.mainBullets[i2].gameObject == this.gameObjectCollection.mainBulletSmallBlue || this.mainBullets[i2].gameObject == this.gameObjectCollection.mainBulletSmallGreen || this.mainBullets[i2].gameObject == this.gameObjectCollection.mainBulletSmallRed || this.mainBullets[i2].gameObject == this.gameObjectCollection.mainBulletSmallYellow;
-                            this.mainBullets[i2].checkMainbulletVsEnemyCollision(doubleStrike, this.enemies[i], this);
+                            doubleStrike = this.mainBullets[j].gameObject == this.gameObjectCollection.mainBulletSmallBlue || this.mainBullets[j].gameObject == this.gameObjectCollection.mainBulletSmallGreen || this.mainBullets[j].gameObject == this.gameObjectCollection.mainBulletSmallRed || this.mainBullets[j].gameObject == this.gameObjectCollection.mainBulletSmallYellow;
+                            this.mainBullets[j].checkMainbulletVsEnemyCollision(doubleStrike, this.enemies[i], this);
                             if (this.enemies[i].gameObject == null)
                             {
                                 // Setting the index to the array length ends the bullet loop
                                 // without a break, so the outer loop moves on to the next enemy.
-                                i2 = this.mainBullets.Length;
+                                j = this.mainBullets.Length;
                             }
                         }
                     }
@@ -324,13 +324,13 @@ namespace com.welsavio.engine.game.objecthandling
                 GameDifficultyParameters.undeadCounter--;
                 return;
             }
-            for (int i7 = 0; i7 < this.enemyBullets.Length; i7++)
+            for (int i = 0; i < this.enemyBullets.Length; i++)
             {
                 // At most one enemy bullet can hurt the player per frame, because the loop index
                 // is pushed to the end after the first hit.
-                if (this.enemyBullets[i7].gameObject != null && this.isPlayerOrShieldHit(i7))
+                if (this.enemyBullets[i].gameObject != null && this.isPlayerOrShieldHit(i))
                 {
-                    this.enemyBullets[i7].gameObject = null;
+                    this.enemyBullets[i].gameObject = null;
                     // Energy acts as shield charge. A hit with energy 1 leaves 0 and only plays
                     // the shield sound; death handling starts only once energy drops below zero.
                     GameDifficultyParameters.energy--;
@@ -351,17 +351,17 @@ namespace com.welsavio.engine.game.objecthandling
                         // 500 hit points, the bullets are cleared, and the bomb is used up.
                         if (GameDifficultyParameters.bombAtDeath)
                         {
-                            for (int i8 = 0; i8 < this.enemies.Length; i8++)
+                            for (int j = 0; j < this.enemies.Length; j++)
                             {
-                                if (this.enemies[i8].gameObject != null)
+                                if (this.enemies[j].gameObject != null)
                                 {
-                                    // Reducing hitsLeft before calling hit(i8) lets the enemy's
+                                    // Reducing hitsLeft before calling hit(j) lets the enemy's
                                     // own hit logic decide whether it dies; the slot is cleared
                                     // only when hit() returns true.
-                                    this.enemies[i8].hitsLeft -= 500F;
-                                    if (hit(i8))
+                                    this.enemies[j].hitsLeft -= 500F;
+                                    if (hit(j))
                                     {
-                                        this.enemies[i8].gameObject = null;
+                                        this.enemies[j].gameObject = null;
                                     }
                                 }
                             }
@@ -398,7 +398,7 @@ namespace com.welsavio.engine.game.objecthandling
                         this.sounds.shieldHit.play(0, 0, 50);
                     }
                     // Ends the loop after the first bullet that hits; see the note above the loop.
-                    i7 = this.enemyBullets.Length;
+                    i = this.enemyBullets.Length;
                 }
             }
         }
