@@ -131,10 +131,10 @@ public class Main
 
     public void update()
     {
-    	// Until button 8 is pressed nothing else updates, not even the play clock.
+    	// Until Start is pressed nothing else updates, not even the play clock.
     	if(!controllSelected) {
     		inputHelper.update(inputAdapter);
-    		if(inputHelper.buttonUnrepeat[8]) {
+    		if(inputHelper.buttonUnrepeat[InputHelper.STARTBUTTON]) {
     			controllSelected = true;
     		}
     		return;
@@ -176,7 +176,7 @@ public class Main
 
         if (currentState == intro )
         {
-            if (inputHelper.buttonUnrepeat[4] || inputHelper.buttonUnrepeat[8])
+            if (inputHelper.buttonUnrepeat[InputHelper.FIREBUTTON1] || inputHelper.buttonUnrepeat[InputHelper.STARTBUTTON])
             {
                 dortevikLogoTimer = 0;
                 // Two extra polls consume the skip press so the title does not also see it as a
@@ -262,7 +262,7 @@ public class Main
         // Pause is possible only in the shmup and board states.
         if (currentState == shmup || currentState == board)
         {
-            if (inputHelper.buttonUnrepeat[8])
+            if (inputHelper.buttonUnrepeat[InputHelper.STARTBUTTON])
             {
                 gamePaused = true;
             }
@@ -318,7 +318,7 @@ public class Main
         }
 
         // Confirming always unpauses; item 1 (exit) also returns to the title.
-        if (inputHelper.buttonUnrepeat[8] || inputHelper.buttonUnrepeat[4])
+        if (inputHelper.buttonUnrepeat[InputHelper.STARTBUTTON] || inputHelper.buttonUnrepeat[InputHelper.FIREBUTTON1])
         {
             gamePaused = false;
 
@@ -330,13 +330,13 @@ public class Main
             }
         }
 
-        if (inputHelper.buttonUnrepeat[1])
+        if (inputHelper.buttonUnrepeat[InputHelper.DOWN])
         {
             menuMoveSound.play(0, 0, 50);
             currentMenuItem++;
             currentMenuItem %= currentMenuNumItem;
         }
-        else if (inputHelper.buttonUnrepeat[0])
+        else if (inputHelper.buttonUnrepeat[InputHelper.UP])
         {
             menuMoveSound.play(0, 0, 50);
             // Wraps upward movement from item 0 to the last item.

@@ -40,19 +40,19 @@ namespace com.welsavio.engine.game.board
 			{
 				x += 8;
 			}
-			if (inputHelper.buttonUnrepeat[3])
+			if (inputHelper.buttonUnrepeat[InputHelper.RIGHT])
 			{
 				rollIndex(1);
 			}
-			if (inputHelper.buttonUnrepeat[2])
+			if (inputHelper.buttonUnrepeat[InputHelper.LEFT])
 			{
 				rollIndex(-1);
 			}
-			if (inputHelper.buttonUnrepeat[5])
+			if (inputHelper.buttonUnrepeat[InputHelper.FIREBUTTON2])
 			{
 				board.changeBoardState();
 			}
-			if (inputHelper.buttonUnrepeat[4])
+			if (inputHelper.buttonUnrepeat[InputHelper.FIREBUTTON1])
 			{
 				// Leaves the screen only when the card reports a state change.
 				if (cardManager.cardUsed(cardIndex.index))

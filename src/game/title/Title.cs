@@ -192,8 +192,8 @@ namespace com.welsavio.engine.game.title
 			{
 				if (mode == 0)
 				{
-					// Button 4 or 8 picks the highlighted entry.
-					if ((inputHelper.buttonUnrepeat[4]) || (inputHelper.buttonUnrepeat[8]))
+					// Fire 1 or Start picks the highlighted entry.
+					if ((inputHelper.buttonUnrepeat[InputHelper.FIREBUTTON1]) || (inputHelper.buttonUnrepeat[InputHelper.STARTBUTTON]))
 					{
 						if (currentMenuItem == 0)
 						{
@@ -212,13 +212,13 @@ namespace com.welsavio.engine.game.title
 							mode = 1;
 						}
 					}
-					else if (inputHelper.buttonUnrepeat[3])
+					else if (inputHelper.buttonUnrepeat[InputHelper.RIGHT])
 					{
 						soundEffectsCollection.menuMove.play(0, 0, 50);
 						currentMenuItem++;
 						currentMenuItem %= currentMenuNumItem;
 					}
-					else if (inputHelper.buttonUnrepeat[2])
+					else if (inputHelper.buttonUnrepeat[InputHelper.LEFT])
 					{
 						soundEffectsCollection.menuMove.play(0, 0, 50);
 						currentMenuItem--;
@@ -232,8 +232,8 @@ namespace com.welsavio.engine.game.title
 				}
 				else if (mode == 1)
 				{
-					// Button 4 or 5 leaves the credits page.
-					if ((inputHelper.buttonUnrepeat[4]) || (inputHelper.buttonUnrepeat[5]))
+					// Fire 1 or fire 2 leaves the credits page.
+					if ((inputHelper.buttonUnrepeat[InputHelper.FIREBUTTON1]) || (inputHelper.buttonUnrepeat[InputHelper.FIREBUTTON2]))
 					{
 						mode = 0;
 					}

@@ -423,12 +423,12 @@ namespace com.welsavio.engine.game.objecthandling.main {
 				lastPositons [a] [1] = lastPositons [a + 1] [1];
 			}
 	
-			if (inputHelper.button [0]) {
+			if (inputHelper.button [InputHelper.UP]) {
 				this.y -= this.speed;
 				// Any vertical move extends satY, and it eases back when idle. It is clamped to
 				// 0..15 and pulls the satellites in toward the centre line.
 				this.satY++;
-			} else if (inputHelper.button [1]) {
+			} else if (inputHelper.button [InputHelper.DOWN]) {
 				this.y += this.speed;
 				this.satY++;
 			} else {
@@ -440,12 +440,12 @@ namespace com.welsavio.engine.game.objecthandling.main {
 				this.satY = 15;
 			}
 
-			if (inputHelper.button [2]) {
+			if (inputHelper.button [InputHelper.LEFT]) {
 				this.x -= this.speed;
 				// Horizontal movement shifts satX by 2 per frame, and it eases back by 1 toward 0
 				// when idle. It is clamped to -16..16.
 				this.satX -= 2;
-			} else if (inputHelper.button [3]) {
+			} else if (inputHelper.button [InputHelper.RIGHT]) {
 				this.x += this.speed;
 				this.satX += 2;
 			} else if (this.satX > 0) {
@@ -462,16 +462,16 @@ namespace com.welsavio.engine.game.objecthandling.main {
 
 			// The fire buttons are checked in priority order: B, then A, then X, then Y. Only one
 			// colour is fired per frame.
-			if (inputHelper.button [5]) {
+			if (inputHelper.button [InputHelper.FIREBUTTON2]) {
 				this.createBullet = true;
 				this.createBulletButton = GamepadButton.B;
-			} else if (inputHelper.button [4]) {
+			} else if (inputHelper.button [InputHelper.FIREBUTTON1]) {
 				this.createBullet = true;
 				this.createBulletButton = GamepadButton.A;
-			} else if (inputHelper.button [6]) {
+			} else if (inputHelper.button [InputHelper.FIREBUTTON3]) {
 				this.createBullet = true;
 				this.createBulletButton = GamepadButton.X;
-			} else if (inputHelper.button [7]) {
+			} else if (inputHelper.button [InputHelper.FIREBUTTON4]) {
 				this.createBullet = true;
 				this.createBulletButton = GamepadButton.Y;
 			}
