@@ -458,10 +458,10 @@ namespace com.welsavio.engine.game.board
 		}
 		
 		public void normalBoardStateUpdate (InputHelper inputHelper){
-			if (GameDifficultyParameters.mapReveal == 0) {
+			if (GameDifficultyParameters.mapReveal == GameDifficultyParameters.MAP_REVEAL_1) {
 				mapReveal (0);
 			}
-			if (GameDifficultyParameters.orbitNuke == 0) {
+			if (GameDifficultyParameters.orbitNuke == GameDifficultyParameters.ORBIT_NUKE_1) {
 				orbitalNuke ();
 			}
 			if(GameDifficultyParameters.unlock){
@@ -557,12 +557,12 @@ namespace com.welsavio.engine.game.board
 
 		/// <summary>
 		/// Reveals the ring around the current tile and, while level is 0 or more, the ring around
-		/// each of those. The counter is set to -1 first so the per-frame check in
+		/// each of those. The request is set to MAP_REVEAL_NONE first so the per-frame check in
 		/// normalBoardStateUpdate fires only once.
 		/// </summary>
 		void mapReveal(int level)
 		{
-			GameDifficultyParameters.mapReveal = -1;//only once!
+			GameDifficultyParameters.mapReveal = GameDifficultyParameters.MAP_REVEAL_NONE;//only once!
 			int x = currentTileX;
 			int y = currentTileY;
 			for (var i = 0; i < 6; i++) {
@@ -599,7 +599,7 @@ namespace com.welsavio.engine.game.board
 		void orbitalNuke ()
 		{
 			mapReveal (0);
-			GameDifficultyParameters.orbitNuke = -1;
+			GameDifficultyParameters.orbitNuke = GameDifficultyParameters.ORBIT_NUKE_NONE;
 			int x = currentTileX;
 			int y = currentTileY;
 			nukeTile (x, y);
@@ -1095,7 +1095,7 @@ namespace com.welsavio.engine.game.board
 			GameDifficultyParameters.paralyzedEnemies = false;
 			GameDifficultyParameters.onlyPinkBullets = false;
 			GameDifficultyParameters.singleButtonStage = false;
-			GameDifficultyParameters.droneType = -1;
+			GameDifficultyParameters.droneType = GameDifficultyParameters.DRONE_NONE;
 			GameDifficultyParameters.berzerk = false;
 		}
 

@@ -681,9 +681,9 @@ namespace com.welsavio.engine.game.objecthandling
 
         public GameObjectVariables getMainPlayerVariables()
         {
-            // With drone type 3 the first drone slot acts as a decoy for targeting. Callers that
-            // need the real ship pass noDecoy = true.
-            if (GameDifficultyParameters.droneType == 3)
+            // With the bullet magnet drone the first drone slot acts as a decoy for targeting.
+            // Callers that need the real ship pass noDecoy = true.
+            if (GameDifficultyParameters.droneType == GameDifficultyParameters.DRONE_BULLET_MAGNET)
             {
                 return this.mainDrones[0];
             }
@@ -728,7 +728,7 @@ namespace com.welsavio.engine.game.objecthandling
             {
                 this.mainDrones[i].gameObject = null;
             }
-            if (GameDifficultyParameters.droneType != -1)
+            if (GameDifficultyParameters.droneType != GameDifficultyParameters.DRONE_NONE)
             {
                 initDrone(GameDifficultyParameters.droneType);
             }
@@ -739,13 +739,13 @@ namespace com.welsavio.engine.game.objecthandling
             GameObjectVariables initVariables = new GameObjectVariables();
             switch (droneType)
             {
-                case 0:
+                case GameDifficultyParameters.DRONE_SINGLE_EXTRA:
                     initVariables.tmp1 = 0F;
                     initVariables.x = 200F;
                     initVariables.y = 210F;
                     addMainDrone(this.gameObjectCollection.droneNormal, initVariables);
                     return;
-                case 1:
+                case GameDifficultyParameters.DRONE_DOUBLE_EXTRA:
                     initVariables.tmp1 = 0F;
                     initVariables.x = 200F;
                     initVariables.y = 210F;
@@ -755,13 +755,13 @@ namespace com.welsavio.engine.game.objecthandling
                     initVariables.y = 510F;
                     addMainDrone(this.gameObjectCollection.droneNormal, initVariables);
                     return;
-                case 3:
+                case GameDifficultyParameters.DRONE_BULLET_MAGNET:
                     initVariables.tmp1 = 0F;
                     initVariables.x = 200F;
                     initVariables.y = 210F;
                     addMainDrone(this.gameObjectCollection.droneBulletMagnet, initVariables);
                     return;
-                case 4:
+                case GameDifficultyParameters.DRONE_CARD_SEAKER:
                     initVariables.tmp1 = 0F;
                     initVariables.x = 200F;
                     initVariables.y = 210F;

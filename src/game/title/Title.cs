@@ -286,7 +286,7 @@ namespace com.welsavio.engine.game.title
 			GameDifficultyParameters.collectedEvolutionCards = 0;
 			GameDifficultyParameters.onlyPinkBullets = false;
 			GameDifficultyParameters.singleButtonStage = false;
-			GameDifficultyParameters.droneType = -1;
+			GameDifficultyParameters.droneType = GameDifficultyParameters.DRONE_NONE;
 			GameDifficultyParameters.berzerk = false;
 
 		}

@@ -242,36 +242,36 @@ namespace com.welsavio.engine.game.board.cards
 					changeAndUsed.used = false;
 				}
 				break;
-			// All drone cards share droneType, and -1 means no drone, so a second drone card of
-			// any kind is refused.
+			// All drone cards share droneType, and DRONE_NONE means no drone, so a second drone
+			// card of any kind is refused.
 			case TYPE_DRONE:
-				if (GameDifficultyParameters.droneType == -1) {
+				if (GameDifficultyParameters.droneType == GameDifficultyParameters.DRONE_NONE) {
 					soundEffectCollection.cardPickup.play(0, 0, 50);
-					GameDifficultyParameters.droneType = 0;
+					GameDifficultyParameters.droneType = GameDifficultyParameters.DRONE_SINGLE_EXTRA;
 				} else {
 					changeAndUsed.used = false;
 				}
 				break;
 			case TYPE_DRONE_BULLET_MAGNET:
-				if (GameDifficultyParameters.droneType == -1) {
+				if (GameDifficultyParameters.droneType == GameDifficultyParameters.DRONE_NONE) {
 					soundEffectCollection.cardPickup.play(0, 0, 50);
-					GameDifficultyParameters.droneType = 3;
+					GameDifficultyParameters.droneType = GameDifficultyParameters.DRONE_BULLET_MAGNET;
 				} else {
 					changeAndUsed.used = false;
 				}
 				break;
 			case TYPE_DRONE_DOUBLE:
-				if (GameDifficultyParameters.droneType == -1) {
+				if (GameDifficultyParameters.droneType == GameDifficultyParameters.DRONE_NONE) {
 					soundEffectCollection.cardPickup.play(0, 0, 50);
-					GameDifficultyParameters.droneType = 1;
+					GameDifficultyParameters.droneType = GameDifficultyParameters.DRONE_DOUBLE_EXTRA;
 				} else {
 					changeAndUsed.used = false;
 				}
 				break;
 			case TYPE_DRONE_CARD_SEAKER:
-				if (GameDifficultyParameters.droneType == -1) {
+				if (GameDifficultyParameters.droneType == GameDifficultyParameters.DRONE_NONE) {
 					soundEffectCollection.cardPickup.play(0, 0, 50);
-					GameDifficultyParameters.droneType = 4;
+					GameDifficultyParameters.droneType = GameDifficultyParameters.DRONE_CARD_SEAKER;
 				} else {
 					changeAndUsed.used = false;
 				}
@@ -288,12 +288,12 @@ namespace com.welsavio.engine.game.board.cards
 			// effect.
 			case TYPE_MAP:
 				soundEffectCollection.cardPickup.play(0, 0, 50);
-				GameDifficultyParameters.mapReveal = 0;
+				GameDifficultyParameters.mapReveal = GameDifficultyParameters.MAP_REVEAL_1;
 				changeAndUsed.changeState = true;
 				break;
 			case TYPE_ORBITAL_NUKE:
 				soundEffectCollection.cardPickup.play(0, 0, 50);
-				GameDifficultyParameters.orbitNuke = 0;
+				GameDifficultyParameters.orbitNuke = GameDifficultyParameters.ORBIT_NUKE_1;
 				changeAndUsed.changeState = true;
 				break;
 			case TYPE_KEY:

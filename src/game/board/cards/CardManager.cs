@@ -171,10 +171,10 @@ namespace com.welsavio.engine.game.board.cards {
 
 		public bool isTimeToDropCard(){
 			float treshold = 40;
-			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.droneType == 4){
+			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.droneType == com.welsavio.engine.game.objecthandling.GameDifficultyParameters.DRONE_CARD_SEAKER){
 				treshold = 25;
 			}
-			// About a 1-in-40 chance per call, or 1-in-25 when droneType is 4.
+			// About a 1-in-40 chance per call, or 1-in-25 with the card seaker drone.
 			if((int)(Main.math.random() * treshold) == 3){
 				return true;
 			}

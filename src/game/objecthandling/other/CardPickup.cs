@@ -79,10 +79,11 @@ namespace com.welsavio.engine.game.objecthandling.other {
 			}
 			
 			//Drone attacks
-			if (GameDifficultyParameters.droneType == 4) {
+			if (GameDifficultyParameters.droneType == GameDifficultyParameters.DRONE_CARD_SEAKER) {
 				GameObjectVariables tmp = gameObjectCreator.getClosestDrone(gameObjectVariables.x, gameObjectVariables.y);
-				// When droneType is 4, the card homes in on the nearest drone instead of following
-				// its own path. The return value of getClosestDrone is used without a null check.
+				// With the card seaker drone, the card homes in on the nearest drone instead of
+				// following its own path. The return value of getClosestDrone is used without a
+				// null check.
 				gameObjectVariables.direction = -(int) Main.math.atan2(gameObjectVariables.x - tmp.x, gameObjectVariables.y - tmp.y) - 90;
 				gameObjectVariables.facing += 4;
 				
