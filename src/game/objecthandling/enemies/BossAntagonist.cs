@@ -54,16 +54,16 @@ namespace com.welsavio.engine.game.objecthandling.enemies {
 		}
 
 		public void draw (GameObjectVariables gameObjectVariables) {
-			// Any currentBoss value outside 0..4 draws nothing.
-			if (currentBoss == 0) {
+			// Any currentBoss value outside FOREST..CONSTRUCT draws nothing.
+			if (currentBoss == FOREST) {
 				main.draw ((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0, 255, 114, main.getHeight () >> 1);
-			} else if (currentBoss == 1) {
+			} else if (currentBoss == BEACH) {
 				beach.draw ((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0, 255, 257, beach.getHeight () >> 1);
-			} else if (currentBoss == 2) {
+			} else if (currentBoss == GOLD) {
 				gold.draw ((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0, 255, 114, gold.getHeight () >> 1);
-			} else if (currentBoss == 3) {
+			} else if (currentBoss == LAKE) {
 				lake.draw ((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0, 255, 213, lake.getHeight () >> 1);
-			} else if (currentBoss == 4) {
+			} else if (currentBoss == CONSTRUCT) {
 				construct.draw ((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0, 255, 296, construct.getHeight () >> 1);
 			}
 		}

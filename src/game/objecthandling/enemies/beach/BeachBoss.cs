@@ -97,7 +97,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies.beach
 				explosionInit.x = gameObjectVariables.x;
 				explosionInit.y = gameObjectVariables.y;
 				// Set before addEnemy so the successor starts with this value.
-				gameObjectCollection.bossAntagonist.currentBoss = 1;
+				gameObjectCollection.bossAntagonist.currentBoss = BossAntagonist.BEACH;
 				gameObjectCreator.addEnemy(gameObjectCollection.bossAntagonist, explosionInit);
 
 				

@@ -88,7 +88,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies.construct
 				if(gameObjectVariables.tmp2 == 2) {
 					explosionInit.x = gameObjectVariables.x;
 					explosionInit.y = gameObjectVariables.y;
-					gameObjectCollection.bossAntagonist.currentBoss = 4;
+					gameObjectCollection.bossAntagonist.currentBoss = BossAntagonist.CONSTRUCT;
 					gameObjectCreator.addEnemy(gameObjectCollection.bossAntagonist, explosionInit);					
 					return true;
 				} else {

@@ -73,7 +73,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies.forest {
 	
 				// currentBoss is set on the shared antagonist object before addEnemy so the
 				// spawned antagonist reads this boss's index.
-				gameObjectCollection.bossAntagonist.currentBoss = 0;
+				gameObjectCollection.bossAntagonist.currentBoss = BossAntagonist.FOREST;
 				gameObjectCreator.addEnemy(gameObjectCollection.bossAntagonist, explosionInit);
 				
 				return true;

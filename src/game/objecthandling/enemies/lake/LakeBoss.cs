@@ -179,7 +179,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies.lake {
 				
 				// Index 3 tells the shared antagonist which boss it comes from; it is set before
 				// addEnemy reads it.
-				gameObjectCollection.bossAntagonist.currentBoss = 3;
+				gameObjectCollection.bossAntagonist.currentBoss = BossAntagonist.LAKE;
 				gameObjectCreator.addEnemy(gameObjectCollection.bossAntagonist, explosionInit);
 				
 				// Ring explosions run after the antagonist spawn, so explosionInit is not reset

@@ -84,8 +84,8 @@ namespace com.welsavio.engine.game.objecthandling.enemies.mountain {
 				gameObjectCreator.getSounds().largeExplosion.play(0, 0, 50); 
 				explosionInit.x = gameObjectVariables.x;
 				explosionInit.y = gameObjectVariables.y;
-				// The antagonist is spawned at the boss position with currentBoss set to 2.
-				gameObjectCollection.bossAntagonist.currentBoss = 2;
+				// The antagonist is spawned at the boss position with currentBoss set to GOLD.
+				gameObjectCollection.bossAntagonist.currentBoss = BossAntagonist.GOLD;
 				gameObjectCreator.addEnemy(gameObjectCollection.bossAntagonist, explosionInit);
 			    return true;
 			}
