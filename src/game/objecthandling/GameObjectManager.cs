@@ -1033,15 +1033,15 @@ namespace com.welsavio.engine.game.objecthandling
         public void reportCardCollected()
         {
             this.sounds.cardPickup.play(0, 0, 60);
-            // On a boss level the first card collected is always card 0, and only once, because
-            // keyCardPresented is set here. The first level always gives card 5, and anything else
-            // passes -1.
+            // On a boss level the first card collected is always the key card, and only once,
+            // because keyCardPresented is set here. The first level always gives star boost, and
+            // anything else passes -1.
             if (bossLevel)
             {
                 if (!GameDifficultyParameters.keyCardPresented)
                 {
                     GameDifficultyParameters.keyCardPresented = true;
-                    this.cardManager.cardCollected(0);
+                    this.cardManager.cardCollected(Card.TYPE_KEY);
                 }
                 else
                 {
@@ -1050,7 +1050,7 @@ namespace com.welsavio.engine.game.objecthandling
             }
             else if (this.firstLevel)
             {
-                this.cardManager.cardCollected(5);
+                this.cardManager.cardCollected(Card.TYPE_STAR_BOOST_500);
             }
             else
             {

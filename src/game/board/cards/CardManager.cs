@@ -28,22 +28,22 @@ namespace com.welsavio.engine.game.board.cards {
 				collectedCards[i].clear(cardCollection.nullCard);
 			}
 			com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards = 0;
-			// A new game always starts with card 14 and the first tip card.
-			cardCollected(14, 2);
-			cardCollected(getNextTipCard(), 0);
+			// A new game always starts with the shield card and the first tip card.
+			cardCollected(Card.TYPE_SHIELD, Card.GAME);
+			cardCollected(getNextTipCard(), Card.INSTANT);
 		}
 
 		public void cardCollected(int cardName){
-			// -1 asks for a weighted random card. Card 1 is swapped for the next evolution card in
-			// sequence and card 20 for the next tip card.
+			// -1 asks for a weighted random card. The wings card is swapped for the next evolution
+			// card in sequence and the first tip card for the next tip card.
 			if(cardName == -1){
 				//random
 				cardName = cardCollection.randomCard();
 				//replace no evolution card
-				if(cardName == 1){
+				if(cardName == Card.TYPE_WINGS){
 					cardName = getNextEvolveCard();
 				}
-				if(cardName == 20){
+				if(cardName == Card.TYPE_TIP_1){
 					cardName = getNextTipCard();
 				}
 			}
@@ -52,49 +52,50 @@ namespace com.welsavio.engine.game.board.cards {
 		}
 
 		private int getNextTipCard(){
-			// Tip cards come out in order from 20 to 26. After seven, star boost (5) is given
+			// Tip cards come out in order from tip 1 to tip 7. After seven, star boost is given
 			// instead.
 			com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards++;
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards == 1){
-				return 20;
+				return Card.TYPE_TIP_1;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards == 2){
-				return 21;
+				return Card.TYPE_TIP_2;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards == 3){
-				return 22;
+				return Card.TYPE_TIP_3;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards == 4){
-				return 23;
+				return Card.TYPE_TIP_4;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards == 5){
-				return 24;
+				return Card.TYPE_TIP_5;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards == 6){
-				return 25;
+				return Card.TYPE_TIP_6;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedTipCards == 7){
-				return 26;
+				return Card.TYPE_TIP_7;
 			}
-			return 5;
+			return Card.TYPE_STAR_BOOST_500;
 		}
 
 		private int getNextEvolveCard(){
-			// Evolution cards come out in the order 1, 2, 4, 3. After that, card 13 is given.
+			// Evolution cards come out in the order wings, pods, lance, tail. After that, berzerk is
+			// given.
 			com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedEvolutionCards++;
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedEvolutionCards == 1){
-				return 1;
+				return Card.TYPE_WINGS;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedEvolutionCards == 2){
-				return 2;
+				return Card.TYPE_PODS;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedEvolutionCards == 3){
-				return 4;
+				return Card.TYPE_LANCE;
 			}
 			if(com.welsavio.engine.game.objecthandling.GameDifficultyParameters.collectedEvolutionCards == 4){
-				return 3;
+				return Card.TYPE_TAIL;
 			}
-			return 13;
+			return Card.TYPE_BERZERK;
 		}
 
 		private void cardCollected(int cardName, int category){
