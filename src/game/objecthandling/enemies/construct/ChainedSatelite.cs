@@ -31,26 +31,21 @@ namespace com.welsavio.engine.game.objecthandling.enemies.construct
 
         public void draw(GameObjectVariables gameObjectVariables)
         {
+            float x;
+            float y;
+            int numLinks = 24;
+            for (int linkCounter = 0; linkCounter < numLinks; linkCounter++)
             {
-                float x;
-                float y;
-                int numBullets = (int)24;
-                {
-                    int bulletCounter = (int)0;
-                    for ( ; bulletCounter < numBullets; bulletCounter++)
-                    {
-                        // There are 24 links from the top (x, y) toward the end offset. The last
-                        // link stops 23/24 of the way, and the center sprite covers the end point.
-                        x = gameObjectVariables.x + (gameObjectVariables.tmp1 * bulletCounter) / ((float)numBullets);
-                        y = gameObjectVariables.y + (gameObjectVariables.tmp2 * bulletCounter) / ((float)numBullets);
-                        chain.draw((int)x, (int)y, (float)0, (int)(255), (int)(10), (int)(10));
-                    }
-                }
+                // There are 24 links from the top (x, y) toward the end offset. The last link
+                // stops 23/24 of the way, and the center sprite covers the end point.
+                x = gameObjectVariables.x + (gameObjectVariables.tmp1 * linkCounter) / numLinks;
+                y = gameObjectVariables.y + (gameObjectVariables.tmp2 * linkCounter) / numLinks;
+                chain.draw((int)x, (int)y, 0, 255, 10, 10);
             }
             // The center is drawn about its own midpoint and rotated by facing. The top is
             // anchored at its horizontal middle and top edge.
-            center.draw(((int)gameObjectVariables.x + (int)gameObjectVariables.tmp1), ((int)gameObjectVariables.y + (int)gameObjectVariables.tmp2), gameObjectVariables.facing, (int)(255), (center.getWidth() >> 1), (center.getHeight() >> 1));
-            top.draw(((int)gameObjectVariables.x), ((int)gameObjectVariables.y), (float)0, (int)(255), (top.getWidth() / 2), (int)(0));
+            center.draw((int)gameObjectVariables.x + (int)gameObjectVariables.tmp1, (int)gameObjectVariables.y + (int)gameObjectVariables.tmp2, gameObjectVariables.facing, 255, center.getWidth() >> 1, center.getHeight() >> 1);
+            top.draw((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0, 255, top.getWidth() / 2, 0);
         }
 
         public void drawButton(GameObjectVariables gameObjectVariables)
@@ -62,23 +57,23 @@ namespace com.welsavio.engine.game.objecthandling.enemies.construct
         {
             // The end sways ±50 horizontally, and vertically between 200 and 400 below the top.
             // The vertical phase runs 1.5× faster, so the path is a Lissajous-like curve.
-            gameObjectVariables.tmp1 = (Main.math.sin(gameObjectVariables.tmp3) * 50f);
-            gameObjectVariables.tmp2 = (300f + (Main.math.sin(gameObjectVariables.tmp4) * 100f));
-            gameObjectVariables.tmp3 = gameObjectVariables.tmp3 + ((1f));
-            gameObjectVariables.tmp4 = gameObjectVariables.tmp4 + (((float)1.5));
-            gameObjectVariables.tmp5 = gameObjectVariables.tmp5 + ((1f));
+            gameObjectVariables.tmp1 = Main.math.sin(gameObjectVariables.tmp3) * 50f;
+            gameObjectVariables.tmp2 = 300f + Main.math.sin(gameObjectVariables.tmp4) * 100f;
+            gameObjectVariables.tmp3 = gameObjectVariables.tmp3 + 1f;
+            gameObjectVariables.tmp4 = gameObjectVariables.tmp4 + 1.5f;
+            gameObjectVariables.tmp5 = gameObjectVariables.tmp5 + 1f;
             // The first laser fires at frame 70. After that, tmp5 is reset to -50, so later lasers
             // come every 120 frames.
-            if (gameObjectVariables.tmp5 == (float)70)
+            if (gameObjectVariables.tmp5 == 70)
             {
-                ((GameObjectVariables)bulletVariables).speed = (float)5;
-                ((GameObjectVariables)bulletVariables).direction = (float)0;
-                ((GameObjectVariables)bulletVariables).mother = gameObjectVariables;
-                ((GameObjectVariables)bulletVariables).motherOffsetX = ((int)gameObjectVariables.tmp1 - (int)(80));
-                ((GameObjectVariables)bulletVariables).motherOffsetY = ((int)gameObjectVariables.tmp2);
-                ((GameObjectVariables)bulletVariables).x = gameObjectVariables.x + ((GameObjectVariables)bulletVariables).motherOffsetX;
-                ((GameObjectVariables)bulletVariables).y = gameObjectVariables.y + ((GameObjectVariables)bulletVariables).motherOffsetY;
-                gameObjectCreator.addEnemyBullet(gameObjectVariables, gameObjectCollection.fatLaser, (GameObjectVariables)bulletVariables);
+                bulletVariables.speed = 5;
+                bulletVariables.direction = 0;
+                bulletVariables.mother = gameObjectVariables;
+                bulletVariables.motherOffsetX = (int)gameObjectVariables.tmp1 - 80;
+                bulletVariables.motherOffsetY = (int)gameObjectVariables.tmp2;
+                bulletVariables.x = gameObjectVariables.x + bulletVariables.motherOffsetX;
+                bulletVariables.y = gameObjectVariables.y + bulletVariables.motherOffsetY;
+                gameObjectCreator.addEnemyBullet(gameObjectVariables, gameObjectCollection.fatLaser, bulletVariables);
                 gameObjectVariables.tmp5 = -50f;
             }
         }
@@ -87,12 +82,12 @@ namespace com.welsavio.engine.game.objecthandling.enemies.construct
         {
             // The button sits 56 to the right of the chain end. Its x coordinate uses the
             // integer-truncated sway.
-            return ((float)(gameObjectVariables.x + ((int)gameObjectVariables.tmp1 + (int)(56))));
+            return gameObjectVariables.x + ((int)gameObjectVariables.tmp1 + 56);
         }
 
         public float getButtonY(GameObjectVariables gameObjectVariables)
         {
-            return ((float)(gameObjectVariables.y + gameObjectVariables.tmp2));
+            return gameObjectVariables.y + gameObjectVariables.tmp2;
         }
 
         public Boolean hit(GameObjectCreator gameObjectCreator, GameObjectVariables gameObjectVariables)
@@ -126,8 +121,8 @@ namespace com.welsavio.engine.game.objecthandling.enemies.construct
         {
             // This must match the offset used when the laser is spawned, or the laser would jump
             // on the next frame.
-            childVariables.motherOffsetX = ((int)motherVariables.tmp1 - (int)(80));
-            childVariables.motherOffsetY = ((int)motherVariables.tmp2);
+            childVariables.motherOffsetX = (int)motherVariables.tmp1 - 80;
+            childVariables.motherOffsetY = (int)motherVariables.tmp2;
         }
     }
 

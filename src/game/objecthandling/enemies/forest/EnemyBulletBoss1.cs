@@ -12,15 +12,15 @@ namespace com.welsavio.engine.game.objecthandling.enemies.forest
     /// </summary>
     public class EnemyBulletBoss1 : GameObject
     {
-        private ImageAdapter eb0;
-        private ImageAdapter eb1;
+        private ImageAdapter bulletImage0;
+        private ImageAdapter bulletImage1;
         private ImageAdapter chain;
         private GameObjectCollection gameObjectCollection;
 
-        public EnemyBulletBoss1(ImageAdapter eb0, ImageAdapter eb1, ImageAdapter chain, GameObjectCollection gameObjectCollection)
+        public EnemyBulletBoss1(ImageAdapter bulletImage0, ImageAdapter bulletImage1, ImageAdapter chain, GameObjectCollection gameObjectCollection)
         {
-            this.eb0 = eb0;
-            this.eb1 = eb1;
+            this.bulletImage0 = bulletImage0;
+            this.bulletImage1 = bulletImage1;
             this.chain = chain;
             this.gameObjectCollection = gameObjectCollection;
         }
@@ -35,31 +35,27 @@ namespace com.welsavio.engine.game.objecthandling.enemies.forest
 
         public void draw(GameObjectVariables gameObjectVariables)
         {
+            float x;
+            float y;
+            int numLinks = 8;
+            for (int linkCounter = 0; linkCounter < numLinks; linkCounter++)
             {
-                float x;
-                float y;
-                int numBullets = (int)8;
-                {
-                    int bulletCounter = (int)0;
-                    for ( ; bulletCounter < numBullets; bulletCounter++)
-                    {
-                        // The links step from the bullet back toward (tmp1, tmp2). With 8 links,
-                        // link 0 sits on the bullet and link 7 sits 7/8 of the way toward the
-                        // anchor, so the anchor itself is never drawn.
-                        x = gameObjectVariables.x + gameObjectVariables.mother.x - ((gameObjectVariables.x - gameObjectVariables.tmp1) * bulletCounter) / ((float)numBullets);
-                        y = gameObjectVariables.y + gameObjectVariables.mother.y - ((gameObjectVariables.y - gameObjectVariables.tmp2) * bulletCounter) / ((float)numBullets);
-                        chain.draw((int)x, (int)y, (float)0, (int)(255), (int)(10), (int)(10));
-                    }
-                }
+                // The links step from the bullet back toward (tmp1, tmp2). With 8 links, link 0
+                // sits on the bullet and link 7 sits 7/8 of the way toward the anchor, so the
+                // anchor itself is never drawn.
+                x = gameObjectVariables.x + gameObjectVariables.mother.x - ((gameObjectVariables.x - gameObjectVariables.tmp1) * linkCounter) / numLinks;
+                y = gameObjectVariables.y + gameObjectVariables.mother.y - ((gameObjectVariables.y - gameObjectVariables.tmp2) * linkCounter) / numLinks;
+                chain.draw((int)x, (int)y, 0, 255, 10, 10);
             }
-            // tmp3 counts frames, so the sprite alternates every 2 frames (0,1 → eb0; 2,3 → eb1).
+            // tmp3 counts frames, so the sprite alternates every 2 frames (0,1 → bulletImage0;
+            // 2,3 → bulletImage1).
             if ((gameObjectVariables.tmp3 % 4) < 2)
             {
-                this.eb0.draw(((int)gameObjectVariables.x + (int)gameObjectVariables.mother.x), ((int)gameObjectVariables.y + (int)gameObjectVariables.mother.y), (float)0, (int)(255), (int)(44), (int)(44));
+                this.bulletImage0.draw((int)gameObjectVariables.x + (int)gameObjectVariables.mother.x, (int)gameObjectVariables.y + (int)gameObjectVariables.mother.y, 0, 255, 44, 44);
             }
             else
             {
-                this.eb1.draw(((int)gameObjectVariables.x + (int)gameObjectVariables.mother.x), ((int)gameObjectVariables.y + (int)gameObjectVariables.mother.y), (float)0, (int)(255), (int)(44), (int)(44));
+                this.bulletImage1.draw((int)gameObjectVariables.x + (int)gameObjectVariables.mother.x, (int)gameObjectVariables.y + (int)gameObjectVariables.mother.y, 0, 255, 44, 44);
             }
         }
 
@@ -69,12 +65,12 @@ namespace com.welsavio.engine.game.objecthandling.enemies.forest
 
         public float getButtonX(GameObjectVariables gameObjectVariables)
         {
-            return (float)0;
+            return 0;
         }
 
         public float getButtonY(GameObjectVariables gameObjectVariables)
         {
-            return (float)0;
+            return 0;
         }
 
         /// <summary>
@@ -96,9 +92,9 @@ namespace com.welsavio.engine.game.objecthandling.enemies.forest
             gameObjectVariables.bulletPatternVariables.x = gameObjectVariables.x;
             gameObjectVariables.bulletPatternVariables.y = gameObjectVariables.y;
             gameObjectVariables.bulletPatternVariables.numBullets = 16;
-            gameObjectVariables.bulletPatternVariables.ringSize = (float)70;
-            gameObjectVariables.bulletPatternVariables.startTime = (int)(100);
-            gameObjectVariables.bulletPatternVariables.endTime = (int)(300);
+            gameObjectVariables.bulletPatternVariables.ringSize = 70;
+            gameObjectVariables.bulletPatternVariables.startTime = 100;
+            gameObjectVariables.bulletPatternVariables.endTime = 300;
             this.gameObjectCollection.bulletPatternRingAim.init(gameObjectVariables.bulletPatternVariables, gameObjectCreator, this.gameObjectCollection);
         }
 
@@ -106,13 +102,13 @@ namespace com.welsavio.engine.game.objecthandling.enemies.forest
         {
             // Once the mother is gone, this object clears itself the same frame so it cannot keep
             // reading stale mother coordinates.
-            if (gameObjectVariables.mother.gameObject == (null))
+            if (gameObjectVariables.mother.gameObject == null)
             {
                 gameObjectVariables.gameObject = null;
                 return;
             }
             gameObjectVariables.hitsLeft = 9999f;
-            gameObjectVariables.tmp3 = gameObjectVariables.tmp3 + ((1f));
+            gameObjectVariables.tmp3 = gameObjectVariables.tmp3 + 1f;
             gameObjectVariables.bulletPatternVariables.x = gameObjectVariables.x + gameObjectVariables.mother.x;
             gameObjectVariables.bulletPatternVariables.y = gameObjectVariables.y + gameObjectVariables.mother.y;
             // The pattern fires from the position computed last frame, because x and y are only
@@ -120,10 +116,10 @@ namespace com.welsavio.engine.game.objecthandling.enemies.forest
             this.gameObjectCollection.bulletPatternRingAim.update(gameObjectVariables.bulletPatternVariables, gameObjectCreator, this.gameObjectCollection, gameObjectVariables);
             // tmp5 is the angular speed in degrees per frame, so tmp4 is the accumulated angle.
             // The swing is a 180-unit circle shifted left by 260 and lowered by tmp5*20.
-            gameObjectVariables.tmp4 = gameObjectVariables.tmp4 + ((gameObjectVariables.tmp5));
-            gameObjectVariables.vectorUtil.rotate((float)180, (float)0, gameObjectVariables.tmp4);
-            gameObjectVariables.x = gameObjectVariables.vectorUtil.tmpVectorX - (float)260;
-            gameObjectVariables.y = gameObjectVariables.vectorUtil.tmpVectorY + (gameObjectVariables.tmp5 * (float)(20));
+            gameObjectVariables.tmp4 = gameObjectVariables.tmp4 + gameObjectVariables.tmp5;
+            gameObjectVariables.vectorUtil.rotate(180, 0, gameObjectVariables.tmp4);
+            gameObjectVariables.x = gameObjectVariables.vectorUtil.tmpVectorX - 260;
+            gameObjectVariables.y = gameObjectVariables.vectorUtil.tmpVectorY + gameObjectVariables.tmp5 * 20;
             // Every 800 frames the ring pattern is re-initialised, which restarts its 100..300
             // firing window. This only triggers while tmp3 holds an exact whole number, which it
             // does because it only ever increases by 1.
