@@ -278,7 +278,7 @@ namespace BallsToTheWall
             GraphicsDevice.SetRenderTarget(null);
             GraphicsDevice.Clear(Color.Black);
             spriteBatch.Begin();
-            spriteBatch.Draw((Texture2D)tempScreen, rect, Color.White);
+            spriteBatch.Draw(tempScreen, rect, Color.White);
             spriteBatch.End();
             base.Draw(gameTime);
         }

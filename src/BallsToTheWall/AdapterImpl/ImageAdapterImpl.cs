@@ -75,7 +75,7 @@ namespace BallsToTheWall.AdapterImpl
         {
             // Alpha is applied twice, once in color.A and again by multiplying the colour by
             // opacity, so alpha 128 ends up near 25% visible.
-            float opacity = ((float)alpha / 255.0f);
+            float opacity = alpha / 255.0f;
             color.A = (byte)alpha;
             color.R = (byte)r;
             color.G = (byte)g;
@@ -96,7 +96,7 @@ namespace BallsToTheWall.AdapterImpl
         {
             // The array is sized with integer division, and the loops stop before any partial
             // tile at the edge, so a sheet's leftover pixels are not split off.
-            com.welsavio.engine.adapters.ImageAdapter[] imageAdapters = new com.welsavio.engine.adapters.ImageAdapter[(int)(image.Width / width) * (int)(image.Height / height)];
+            com.welsavio.engine.adapters.ImageAdapter[] imageAdapters = new com.welsavio.engine.adapters.ImageAdapter[(image.Width / width) * (image.Height / height)];
             int counter = 0;
             // Tiles are numbered row by row: left to right, then top to bottom.
             for (int y = 0; y + height <= image.Height; y += height)
@@ -126,7 +126,7 @@ namespace BallsToTheWall.AdapterImpl
 
         public com.welsavio.engine.adapters.ImageAdapter[] rowSplit(int size, bool delete)
         {
-            com.welsavio.engine.adapters.ImageAdapter[] imageAdapters = new com.welsavio.engine.adapters.ImageAdapter[(int)(image.Width / size) * (int)(image.Height / size)];
+            com.welsavio.engine.adapters.ImageAdapter[] imageAdapters = new com.welsavio.engine.adapters.ImageAdapter[(image.Width / size) * (image.Height / size)];
             int counter = 0;
             // Unlike split, tiles are numbered column by column, top to bottom first.
             for (int x = 0; x + size <= image.Width; x += size)

@@ -278,12 +278,11 @@ namespace com.welsavio.engine.game.board
 		void drawRoad (){
 			int x = (int) (Main.math.random () * 13) + 6;
 			for (var y = numVerticalTiles - 1; y >= 0 ; y--) {
-				int yy = (int)y;
-				if (generatedTiles [x] [yy] == railTile) {
-					generatedTiles[x][yy] = crossingTile;
+				if (generatedTiles [x] [y] == railTile) {
+					generatedTiles[x][y] = crossingTile;
 				}
-				else if (generatedTiles [x] [yy] != endTile && generatedTiles [x] [yy] != startTile) {
-					generatedTiles[x][yy] = roadTile;
+				else if (generatedTiles [x] [y] != endTile && generatedTiles [x] [y] != startTile) {
+					generatedTiles[x][y] = roadTile;
 				}
 			}
 		}
@@ -384,7 +383,7 @@ namespace com.welsavio.engine.game.board
 			float length = (x1 - 1) - x0;
 			for (var x = x0; x <= x1; x++) {
 				float y = (((y1 - y0) * xxx) / length);
-				if ((int)x == xx) {
+				if (x == xx) {
 					if (y0 + (int)y == yy || y0 + (int)y - 1 == yy) {
 						return true;
 					}
@@ -1033,9 +1032,9 @@ namespace com.welsavio.engine.game.board
 		{
 			float yy = (y * hexagonHeight);
 			if (shadowOffset) {
-				yy = ((yy + (((int)(x % 2)) * hexagon50Height) + shadowOffsetY) * zoom);
+				yy = ((yy + ((x % 2) * hexagon50Height) + shadowOffsetY) * zoom);
 			} else {
-				yy = ((yy + (((int)(x % 2)) * hexagon50Height)) * zoom);
+				yy = ((yy + ((x % 2) * hexagon50Height)) * zoom);
 			}
 			// Same as getYForTile without translateY; used to work out the scroll target, so it
 			// must not depend on the current scroll.
@@ -1046,9 +1045,9 @@ namespace com.welsavio.engine.game.board
 		{
 			float yy = (y * hexagonHeight);
 			if (shadowOffset) {
-				yy = translateY + ((yy + (((int)(x % 2)) * hexagon50Height) + shadowOffsetY) * zoom);
+				yy = translateY + ((yy + ((x % 2) * hexagon50Height) + shadowOffsetY) * zoom);
 			} else {
-				yy = translateY + ((yy + (((int)(x % 2)) * hexagon50Height)) * zoom);
+				yy = translateY + ((yy + ((x % 2) * hexagon50Height)) * zoom);
 			}
 			return yy + 64 + 20;
 		}

@@ -82,7 +82,7 @@ namespace com.welsavio.engine.game.hud
             float len = 0;
             for (int i = 0; i < txt.Length; ++i)
             {
-                int c = (int) txt[i];
+                int c = txt[i];
                 if (c == ' ')
                 {
                     // A space is as wide as the letter 'h'.
@@ -140,7 +140,7 @@ namespace com.welsavio.engine.game.hud
             {
                 for (int i = 0; i < txt.Length; ++i)
                 {
-                    int c = (int) txt[i];
+                    int c = txt[i];
                     if (c == ' ')
                     {
                         x += getLetterWidth('h', scale);

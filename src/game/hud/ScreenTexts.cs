@@ -128,7 +128,7 @@ namespace com.welsavio.engine.game.hud
 			int x2 = 33;
 			// Fill ratio of the star bar; the bar is stretched horizontally by this fraction, so a
 			// next of zero gives a division by zero.
-			float percentage = (float) GameDifficultyParameters.experience / (float) GameDifficultyParameters.next;
+			float percentage = (float) GameDifficultyParameters.experience / GameDifficultyParameters.next;
 			// The sphere starts 33 pixels into the frame and is drawn before the frame, which sits
 			// on top of it.
 			starSphere.draw(x1 + x2, 720 - offsetY - (starFrame.getHeight() >> 1), 0, starsAlpha, 0, starSphere.getHeight() >> 1, 255, 255, 255, percentage, 1f);

@@ -436,7 +436,7 @@ namespace com.welsavio.engine.game.objecthandling
             // bullet's own collision box, using half its width and height.
             if (GameDifficultyParameters.energy > 0 && this.enemyBullets[i].gameObject != this.gameObjectCollection.fatLaser)
             {
-                if (this.main.x + (float)this.mainHitOffsetX - (float)shieldSize <= this.enemyBullets[i].x && this.main.x + (float)this.mainHitOffsetX + (float)shieldSize >= this.enemyBullets[i].x && this.main.y - (float)shieldSize <= this.enemyBullets[i].y && this.main.y + (float)shieldSize >= this.enemyBullets[i].y)
+                if (this.main.x + this.mainHitOffsetX - shieldSize <= this.enemyBullets[i].x && this.main.x + this.mainHitOffsetX + shieldSize >= this.enemyBullets[i].x && this.main.y - shieldSize <= this.enemyBullets[i].y && this.main.y + shieldSize >= this.enemyBullets[i].y)
                 {
                     return true;
                 }
@@ -445,7 +445,7 @@ namespace com.welsavio.engine.game.objecthandling
             {
                 // The >> 1 halves the integer size, so for an odd size the box is one pixel
                 // smaller. For example, width 9 gives a half-width of 4.
-                if (this.main.x + (float)this.mainHitOffsetX >= this.enemyBullets[i].x - (this.enemyBullets[i].collisionSize.width >> 1) && this.main.x + (float)this.mainHitOffsetX <= this.enemyBullets[i].x + (this.enemyBullets[i].collisionSize.width >> 1) && this.main.y >= this.enemyBullets[i].y - (this.enemyBullets[i].collisionSize.height >> 1) && this.main.y <= this.enemyBullets[i].y + (this.enemyBullets[i].collisionSize.height >> 1))
+                if (this.main.x + this.mainHitOffsetX >= this.enemyBullets[i].x - (this.enemyBullets[i].collisionSize.width >> 1) && this.main.x + this.mainHitOffsetX <= this.enemyBullets[i].x + (this.enemyBullets[i].collisionSize.width >> 1) && this.main.y >= this.enemyBullets[i].y - (this.enemyBullets[i].collisionSize.height >> 1) && this.main.y <= this.enemyBullets[i].y + (this.enemyBullets[i].collisionSize.height >> 1))
                 {
                     return true;
                 }

@@ -118,8 +118,8 @@ namespace com.welsavio.engine.game.objecthandling.adder
 			for (int i = 0; i < level[0].Length; i++)
 			{
 				int time = level[0][i];
-				int xx = (int) level[1][i];
-				int yy = (int) level[2][i];
+				int xx = level[1][i];
+				int yy = level[2][i];
 				int clusterNumber = level[3][i];
 				// Line j describes one enemy: column 0 cluster id, column 1 delay, columns 2 and 3
 				// x and y offsets, column 4 object name, column 5 script name.
@@ -128,8 +128,8 @@ namespace com.welsavio.engine.game.objecthandling.adder
 					if (clusterNumber == parser.toInteger(currentClusterType[0][j], 10))
 					{
 						int delay = parser.toInteger(currentClusterType[1][j], 10);
-						adderInit.variables.x = (float) (xx + parser.toInteger(currentClusterType[2][j], 10));
-						adderInit.variables.y = (float) (yy + parser.toInteger(currentClusterType[3][j], 10));
+						adderInit.variables.x = xx + parser.toInteger(currentClusterType[2][j], 10);
+						adderInit.variables.y = yy + parser.toInteger(currentClusterType[3][j], 10);
 						adderInit.variables.gameObject = gameObjectCollection.getObjectByName(currentClusterType[4][j]);
 						adderInit.variables.script = scriptCollection.getScriptByName(currentClusterType[5][j]);
 						adderInit.variables.button = gameObjectCollection.getButtonById(level[4][i]);

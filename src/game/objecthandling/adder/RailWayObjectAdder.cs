@@ -77,7 +77,7 @@ namespace com.welsavio.engine.game.objecthandling.adder
                 // maxCurrentClusterNumber is 1, the second pass never ends.
                 while (true)
                 {
-                    int rand = (int)((double)this.maxCurrentClusterNumber * Main.math.random());
+                    int rand = (int)(this.maxCurrentClusterNumber * Main.math.random());
                     curRandom = rand;
                     if (rand != lastRandom)
                     {
