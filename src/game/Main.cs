@@ -1,7 +1,6 @@
 namespace com.welsavio.engine.game {
 	
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game;
 using com.welsavio.engine.game.board;
 using com.welsavio.engine.game.board.cards;
 using com.welsavio.engine.game.hud;

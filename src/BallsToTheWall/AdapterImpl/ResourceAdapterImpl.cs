@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using com.welsavio.engine.adapters;
-using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 

@@ -1,4 +1,3 @@
-using com.welsavio.engine.game;
 using com.welsavio.engine.adapters;
 
 namespace com.welsavio.engine.game.audio

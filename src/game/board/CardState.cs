@@ -1,4 +1,3 @@
-using System;
 using com.welsavio.engine.game.board.cards;
 using com.welsavio.engine.adapters;
 using com.welsavio.engine.util;

@@ -1,6 +1,4 @@
-using System;
 using GameDifficultyParameters = com.welsavio.engine.game.objecthandling.GameDifficultyParameters;
-using ComboText = com.welsavio.engine.game.hud.ComboText;
 using ImageAdapter = com.welsavio.engine.adapters.ImageAdapter;
 using ResourceAdapter = com.welsavio.engine.adapters.ResourceAdapter;
 

@@ -29,7 +29,6 @@ using com.welsavio.engine.game.objecthandling.other;
 
 using com.welsavio.engine.util;
 
-using Microsoft.Xna.Framework;
 
 namespace com.welsavio.engine.game.objecthandling
 {

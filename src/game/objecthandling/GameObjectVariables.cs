@@ -1,4 +1,3 @@
-using com.welsavio.engine.game.hud;
 using com.welsavio.engine.game.objecthandling.bulletpatterns;
 using com.welsavio.engine.game.objecthandling.enemies;
 using com.welsavio.engine.game.objecthandling.movement;

@@ -1,6 +1,5 @@
 namespace com.welsavio.engine.game.board.cards {
 	
-using com.welsavio.engine.adapters;
 	
 /// <summary>
 /// Result flags for a card: whether the state changed and whether the card was used.

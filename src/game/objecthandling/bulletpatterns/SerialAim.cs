@@ -1,5 +1,3 @@
-using com.welsavio.engine.game.objecthandling.enemies.mountain;
-
 namespace com.welsavio.engine.game.objecthandling.bulletpatterns
 {
     /// <summary>

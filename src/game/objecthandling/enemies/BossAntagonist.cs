@@ -1,5 +1,4 @@
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game.objecthandling.util;
 using com.welsavio.engine.game.objecthandling.movement;
 
 namespace com.welsavio.engine.game.objecthandling.enemies {

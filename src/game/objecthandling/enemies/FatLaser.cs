@@ -1,5 +1,4 @@
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game.objecthandling;
 
 namespace com.welsavio.engine.game.objecthandling.enemies
 {

@@ -1,6 +1,4 @@
-using com.welsavio.engine.util;
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game.objecthandling.main;
 
 namespace com.welsavio.engine.game.objecthandling.enemies {
 	public class Popcorn : GameObject {

@@ -1,4 +1,3 @@
-using System;
 using com.welsavio.engine.adapters;
 namespace com.welsavio.engine.game.objecthandling.main
 {

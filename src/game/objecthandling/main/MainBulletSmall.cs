@@ -1,5 +1,4 @@
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game.objecthandling.main;
 
 namespace com.welsavio.engine.game.objecthandling.main
 {

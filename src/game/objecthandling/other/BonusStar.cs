@@ -1,4 +1,3 @@
-using com.welsavio.engine.game.objecthandling;
 using com.welsavio.engine.adapters;
 
 namespace com.welsavio.engine.game.objecthandling.other

@@ -1,5 +1,4 @@
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game.objecthandling;
 using com.welsavio.engine.game.objecthandling.bulletpatterns;
 
 namespace com.welsavio.engine.game.objecthandling.enemies.beach

@@ -1,5 +1,3 @@
-using com.welsavio.engine.adapters;
-
 namespace com.welsavio.engine.game.objecthandling.enemies.beach
 {
 	/// <summary>

@@ -2,7 +2,6 @@ namespace com.welsavio.engine.game.objecthandling.enemies.forest
 {
     using com.welsavio.engine.adapters;
     using com.welsavio.engine.game.objecthandling;
-    using com.welsavio.engine.game.shmup;
 
     /// <summary>
     /// A ground cannon whose pipe turns to track the player. It fires arrows, with paired extra

@@ -1,6 +1,5 @@
 using System;
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game;
 using com.welsavio.engine.game.objecthandling;
 using com.welsavio.engine.game.audio;
 

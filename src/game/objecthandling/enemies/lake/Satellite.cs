@@ -1,5 +1,4 @@
 using com.welsavio.engine.adapters;
-using com.welsavio.engine.game.hud;
 using com.welsavio.engine.util;
 
 namespace com.welsavio.engine.game.objecthandling.enemies.lake {

@@ -2,7 +2,6 @@ namespace com.welsavio.engine.game.objecthandling.enemies.railway
 {
     using com.welsavio.engine.adapters;
     using com.welsavio.engine.game.objecthandling;
-    using com.welsavio.engine.game.objecthandling.enemies.hiway;
     using com.welsavio.engine.game.shmup;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using com.welsavio.engine.adapters;
 using com.welsavio.engine.game.objecthandling;
 
 namespace com.welsavio.engine.game.objecthandling.movement.scripts
