@@ -2,7 +2,7 @@ using Microsoft.Xna.Framework;
 
 namespace BallsToTheWall.AdapterImpl
 {
-	/// <summary> ATInputAdapter implementation
+	/// <summary> InputAdapter implementation
 	/// 
 	/// </summary>
 	internal class InputAdapterImpl : com.welsavio.engine.adapters.InputAdapter

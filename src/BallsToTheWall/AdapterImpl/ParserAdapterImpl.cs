@@ -2,7 +2,7 @@ using System.Globalization;
 
 namespace BallsToTheWall.AdapterImpl
 {
-	/// <summary> ATParserAdapter implementation
+	/// <summary> ParserAdapter implementation
 	/// 
 	/// </summary>
 	internal class ParserAdapterImpl : com.welsavio.engine.adapters.ParserAdapter

@@ -176,8 +176,8 @@ namespace BallsToTheWall.AdapterImpl
 			// Drops the four-character file extension because the content pipeline loads assets by
 			// name without extension.
 			string name = fileName.Substring(0, fileName.Length - 4);
-			Texture2D loadedImageTest = game1.Content.Load<Texture2D>(name);
-			return new ImageAdapterImpl(loadedImageTest);
+			Texture2D loadedImage = game1.Content.Load<Texture2D>(name);
+			return new ImageAdapterImpl(loadedImage);
 		}
 
 		public AudioAdapter loadSound(string filename, bool isMusic)

@@ -28,7 +28,7 @@ namespace com.welsavio.engine.game.shmup {
     bool bossLevel=false;
     bool finalCredits=false;
     int finalCreditsCounter=0;
-    GameObject myBbrother;
+    GameObject myBrother;
     MainPlayer me;
     GameObjectVariables myBrotherVariables=new GameObjectVariables();
     GameObjectVariables myVariables=new GameObjectVariables();
@@ -164,7 +164,7 @@ namespace com.welsavio.engine.game.shmup {
       antagonistMusic=resourceAdapter.loadSound(Main.resdir+"/audio/music/new_songs/Lee Varnum - The Heat is on.ogg",true);
       currentMusic=antagonistMusic;
 
-      myBbrother=gameObjectManager.getObjectCollection().antagonist;
+      myBrother=gameObjectManager.getObjectCollection().antagonist;
       me=gameObjectCollection.playerObject;
     }
 
@@ -286,7 +286,7 @@ namespace com.welsavio.engine.game.shmup {
     }
 
     void drawFinalCredits() {
-      myBbrother.draw(myBrotherVariables);
+      myBrother.draw(myBrotherVariables);
       me.draw(myVariables);
       if(screenTexts.drawFinalCredits(finalCreditsCounter)) {
         gameOver=true;
