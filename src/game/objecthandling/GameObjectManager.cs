@@ -840,9 +840,10 @@ namespace com.welsavio.engine.game.objecthandling
         {
             numStars = this.checkStarChains(numStars, button);
             this.starsHitCounter++;
-            // The pickup sound plays only on every Nth report, or for a batch of exactly 15 stars.
+            // The pickup sound plays only on every Nth report, or for an unchained bonus star
+            // (BonusStar.VALUE stars).
             // N goes 4, 6, 8 and then back to 4 when it would reach 10.
-            if (this.starsHitCounter % this.starsHitCounterModulo == 0 || numStars == 15)
+            if (this.starsHitCounter % this.starsHitCounterModulo == 0 || numStars == other.BonusStar.VALUE)
             {
                 this.sounds.starPickup.play(0, 0, 10);
                 this.starsHitCounterModulo += this.starsHitCounterModuloAdd;

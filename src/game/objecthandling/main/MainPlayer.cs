@@ -363,34 +363,34 @@ namespace com.welsavio.engine.game.objecthandling.main {
 				bulletVariables.facing = 0;
 				bulletVariables.direction = 0;
 
-				bulletVariables.vectorUtil.rotate(distance, 0, featherAngle / 1.05f - 140);
+				bulletVariables.vectorUtil.rotate(distance, 0, featherAngle / 1.05f - EXTRAWING_ROT_2);
 				bulletVariables.x = bulletVariables.vectorUtil.tmpVectorX + xx;
 				bulletVariables.y = bulletVariables.vectorUtil.tmpVectorY + yy - 25;
 				gameObjectCreator.addMainBullet(this.mainBulletSmall, this.bulletVariables);
 
-				bulletVariables.vectorUtil.rotate(distance, 0, -(featherAngle / 1.05f - 140));
+				bulletVariables.vectorUtil.rotate(distance, 0, -(featherAngle / 1.05f - EXTRAWING_ROT_2));
 				bulletVariables.x = bulletVariables.vectorUtil.tmpVectorX + xx;
 				bulletVariables.y = bulletVariables.vectorUtil.tmpVectorY + yy + 25;
 				gameObjectCreator.addMainBullet(this.mainBulletSmall, this.bulletVariables);
 
 
-				bulletVariables.vectorUtil.rotate(distance, 0, featherAngle / 2.05f - 125);
+				bulletVariables.vectorUtil.rotate(distance, 0, featherAngle / 2.05f - EXTRAWING_ROT_3);
 				bulletVariables.x = bulletVariables.vectorUtil.tmpVectorX + xx;
 				bulletVariables.y = bulletVariables.vectorUtil.tmpVectorY + yy - 25;
 				gameObjectCreator.addMainBullet(this.mainBulletSmall, this.bulletVariables);
 
-				bulletVariables.vectorUtil.rotate(distance, 0, -(featherAngle / 2.05f - 125));
+				bulletVariables.vectorUtil.rotate(distance, 0, -(featherAngle / 2.05f - EXTRAWING_ROT_3));
 				bulletVariables.x = bulletVariables.vectorUtil.tmpVectorX + xx;
 				bulletVariables.y = bulletVariables.vectorUtil.tmpVectorY + yy + 25;
 				gameObjectCreator.addMainBullet(this.mainBulletSmall, this.bulletVariables);
 
 
-				bulletVariables.vectorUtil.rotate(distance, 0, featherAngle / 1.55f - 155);
+				bulletVariables.vectorUtil.rotate(distance, 0, featherAngle / 1.55f - EXTRAWING_ROT_1);
 				bulletVariables.x = bulletVariables.vectorUtil.tmpVectorX + xx;
 				bulletVariables.y = bulletVariables.vectorUtil.tmpVectorY + yy - 25;
 				gameObjectCreator.addMainBullet(this.mainBulletSmall, this.bulletVariables);
 
-				bulletVariables.vectorUtil.rotate(distance, 0, -(featherAngle / 1.55f - 155));
+				bulletVariables.vectorUtil.rotate(distance, 0, -(featherAngle / 1.55f - EXTRAWING_ROT_1));
 				bulletVariables.x = bulletVariables.vectorUtil.tmpVectorX + xx;
 				bulletVariables.y = bulletVariables.vectorUtil.tmpVectorY + yy + 25;
 				gameObjectCreator.addMainBullet(this.mainBulletSmall, this.bulletVariables);
