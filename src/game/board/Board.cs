@@ -484,7 +484,7 @@ namespace com.welsavio.engine.game.board
 			updateCursor (inputHelper);
 			// Picking a tile only works on an empty, end or failed tile, and never on a key tile.
 			// Bonus and max-up tiles are used up on the spot without starting a stage.
-			if (inputHelper.buttonUnrepeat [4]) {
+			if (inputHelper.buttonUnrepeat [InputHelper.FIREBUTTON1]) {
 				if(getTile (generatedTiles, currentTileX, currentTileY) == keyTile){
 					return;
 				}
@@ -530,7 +530,7 @@ namespace com.welsavio.engine.game.board
 					boardMusic.fadeAndStop();
 					return;
 				}
-			} else if (inputHelper.buttonUnrepeat [7]) {
+			} else if (inputHelper.buttonUnrepeat [InputHelper.FIREBUTTON4]) {
 				currentBoardState = cardState;
 				cardState.prepareForView();
 			}
@@ -788,7 +788,7 @@ namespace com.welsavio.engine.game.board
 			if (x % 2 == 0) {
 				xBase0 = 0;
 			}
-			if (inputHelper.buttonUnrepeat [2]) {
+			if (inputHelper.buttonUnrepeat [InputHelper.LEFT]) {
 				if (noAdjacentTile (x - 1, y - xBase0)) {
 					x--;
 					y = (y - xBase0) - 1;
@@ -796,7 +796,7 @@ namespace com.welsavio.engine.game.board
 					x--;
 					y -= xBase0;
 				}
-			} else if (inputHelper.buttonUnrepeat [3]) {
+			} else if (inputHelper.buttonUnrepeat [InputHelper.RIGHT]) {
 				if (noAdjacentTile (x + 1, y + xBase1)) {
 					x++;
 					y = y + xBase1 + 1;
@@ -805,9 +805,9 @@ namespace com.welsavio.engine.game.board
 					y += xBase1;
 				}
 			}
-			if (inputHelper.buttonUnrepeat [0]) {
+			if (inputHelper.buttonUnrepeat [InputHelper.UP]) {
 				y--;
-			} else if (inputHelper.buttonUnrepeat [1]) {
+			} else if (inputHelper.buttonUnrepeat [InputHelper.DOWN]) {
 				y++;
 			}
 			if (noAdjacentTile (x, y) == false) {
