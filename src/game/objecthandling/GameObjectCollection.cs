@@ -771,15 +771,15 @@ namespace com.welsavio.engine.game.objecthandling
 		public GamepadButton getButtonById(int id)
 		{
 
-			if (id == 0)
+			if (id == GamepadButton.A)
 			{
 				return buttonA;
 			}
-			if (id == 1)
+			if (id == GamepadButton.B)
 			{
 				return buttonB;
 			}
-			if (id == 2)
+			if (id == GamepadButton.X)
 			{
 				return buttonX;
 			}
