@@ -19,12 +19,12 @@ namespace com.welsavio.engine.game.objecthandling
         private GameObjectVariables[] mainDrones;
         private GameObjectCollection gameObjectCollection;
         public bool playerDead;
-        public bool playerDead2;
+        public bool playerExploded;
         private int playerDeadCounter;
-        private int playerDeadCounter2;
+        private int playerExplodedCounter;
         private ScreenTexts screenTexts;
-        private float len;
-        private float len2;
+        private float closestDistance;
+        private float distance;
         private int shortest;
         private bool stageFinished;
         private int stageFinishedCounter;
@@ -174,10 +174,10 @@ namespace com.welsavio.engine.game.objecthandling
                 inputHelper.buttonUnrepeat[InputHelper.STARTBUTTON] = false;
                 initiateStageFinsihed();
             }
-            if (this.playerDeadCounter2 > 0)
+            if (this.playerExplodedCounter > 0)
             {
-                this.playerDeadCounter2--;
-                if (this.playerDeadCounter2 == 0)
+                this.playerExplodedCounter--;
+                if (this.playerExplodedCounter == 0)
                 {
                     fadeFailIn();
                 }
@@ -249,7 +249,7 @@ namespace com.welsavio.engine.game.objecthandling
             // Blinks the player while invulnerable: drawn on two frames out of every four of
             // undeadCounter (0 and 1 modulo 4). C# % keeps the sign, so for a negative counter
             // only -4, -3 and the like give 0 or 1 here.
-            if (!this.playerDead && !this.playerDead2 && (GameDifficultyParameters.undeadCounter % 4) < 2)
+            if (!this.playerDead && !this.playerExploded && (GameDifficultyParameters.undeadCounter % 4) < 2)
             {
                 this.main.draw(this);
             }
@@ -283,7 +283,7 @@ namespace com.welsavio.engine.game.objecthandling
                     this.enemies[i].drawButton(this);
                 }
             }
-            if (!this.playerDead && !this.playerDead2)
+            if (!this.playerDead && !this.playerExploded)
             {
                 this.gameObjectCollection.playerObject.drawCockPit();
             }
@@ -317,7 +317,7 @@ namespace com.welsavio.engine.game.objecthandling
             // While the player is dying or the undead counter is positive, enemy bullets are not
             // tested at all. The counter only goes down on this path, so after it reaches zero it
             // stays there until something outside this class raises it again.
-            if (playerDead || GameDifficultyParameters.undeadCounter > 0 || playerDead2)
+            if (playerDead || GameDifficultyParameters.undeadCounter > 0 || playerExploded)
             {
                 // The undead counter is also lowered during the death phases, so it can go below
                 // zero; draw() relies on its value modulo 4 to make the player blink.
@@ -372,11 +372,11 @@ namespace com.welsavio.engine.game.objecthandling
                         else
                         {
                             this.sounds.megaBossExplosion.play(0, 0, 99);
-                            // playerDeadCounter2 counts down in update() and calls fadeFailIn()
+                            // playerExplodedCounter counts down in update() and calls fadeFailIn()
                             // when it reaches 0, which leaves a pause of pauseTimeBeforeFail
                             // frames (180) between the explosion and the fail text.
-                            this.playerDeadCounter2 = this.pauseTimeBeforeFail;
-                            this.playerDead2 = true;
+                            this.playerExplodedCounter = this.pauseTimeBeforeFail;
+                            this.playerExploded = true;
                             GameDifficultyParameters.lives--;
                             this.shmup.currentMusic.stop();
                             GameDifficultyParameters.energy = 0;
@@ -606,7 +606,7 @@ namespace com.welsavio.engine.game.objecthandling
         public int addMainBullet(GameObject gameObject, GameObjectVariables initVariables)
         {
             // Requests from the player while dying return -1, the same result as a full pool.
-            if (playerDead2 || playerDead)
+            if (playerExploded || playerDead)
             {
                 return -1;
             }
@@ -643,18 +643,18 @@ namespace com.welsavio.engine.game.objecthandling
         public GameObjectVariables getClosestEnemy(float x, float y, int button)
         {
             this.shortest = -1;
-            this.len = 99999F;
+            this.closestDistance = 99999F;
             for (int i = 0; i < this.enemies.Length; i++)
             {
                 // Only enemies that carry this button letter and whose button is inside the
                 // 1280x720 screen can be picked. When none qualify the method returns null.
                 if (this.enemies[i].gameObject != null && this.enemies[i].button != null && this.enemies[i].button.isLetter(button) && this.enemies[i].gameObject.getButtonX(this.enemies[i]) > 0F && this.enemies[i].gameObject.getButtonX(this.enemies[i]) < 1280F && this.enemies[i].gameObject.getButtonY(this.enemies[i]) > 0F && this.enemies[i].gameObject.getButtonY(this.enemies[i]) < 720F)
                 {
-                    this.len2 = this.enemies[i].distanceTo(x, y);
-                    if (this.len2 < this.len)
+                    this.distance = this.enemies[i].distanceTo(x, y);
+                    if (this.distance < this.closestDistance)
                     {
                         this.shortest = i;
-                        this.len = this.len2;
+                        this.closestDistance = this.distance;
                     }
                 }
             }
@@ -696,9 +696,9 @@ namespace com.welsavio.engine.game.objecthandling
             this.bossLevel = bossLevel;
             this.firstLevel = firstLevel;
             this.playerDead = false;
-            this.playerDead2 = false;
+            this.playerExploded = false;
             this.playerDeadCounter = 0;
-            this.playerDeadCounter2 = 0;
+            this.playerExplodedCounter = 0;
             this.gameObjectCollection.resetPlayer();
             for (int i = 0; i < this.smoke.Length; i++)
             {
@@ -889,7 +889,7 @@ namespace com.welsavio.engine.game.objecthandling
 
         public bool isPlayerDead()
         {
-            return this.playerDead || this.playerDead2;
+            return this.playerDead || this.playerExploded;
         }
 
         public void createPlayerExplosion(GameObjectVariables explosionInit, bool withStars)
@@ -1062,16 +1062,16 @@ namespace com.welsavio.engine.game.objecthandling
         public GameObjectVariables getClosestDrone(float x, float y)
         {
             this.shortest = -1;
-            this.len = 99999F;
+            this.closestDistance = 99999F;
             for (int i = 0; i < this.mainDrones.Length; i++)
             {
                 if (this.mainDrones[i].gameObject != null)
                 {
-                    this.len2 = this.mainDrones[i].distanceTo(x, y);
-                    if (this.len2 < this.len)
+                    this.distance = this.mainDrones[i].distanceTo(x, y);
+                    if (this.distance < this.closestDistance)
                     {
                         this.shortest = i;
-                        this.len = this.len2;
+                        this.closestDistance = this.distance;
                     }
                 }
             }
