@@ -6,12 +6,12 @@ namespace com.welsavio.engine.game.objecthandling.enemies {
 	/// bullet sprite.
 	/// </summary>
 	public class EnemyBullet1 : GameObject {
-		private ImageAdapter eb0;
+		private ImageAdapter bulletImage;
 		private ImageAdapter bulletFlash;
 		private GameObjectVariables starVariables;
 
-		public EnemyBullet1(ImageAdapter eb0, ImageAdapter bulletFlash) {
-			this.eb0 = eb0;
+		public EnemyBullet1(ImageAdapter bulletImage, ImageAdapter bulletFlash) {
+			this.bulletImage = bulletImage;
 			this.bulletFlash = bulletFlash;
 			this.starVariables = new GameObjectVariables();
 		}
@@ -29,8 +29,8 @@ namespace com.welsavio.engine.game.objecthandling.enemies {
 					gameObjectVariables.scale);
 			}
 			else {
-				eb0.draw((int)gameObjectVariables.x, (int)gameObjectVariables.y,
-					gameObjectVariables.facing, 255, eb0.getWidth() >> 1, eb0.getHeight() >> 1, 255, 255, 255, 
+				bulletImage.draw((int)gameObjectVariables.x, (int)gameObjectVariables.y,
+					gameObjectVariables.facing, 255, bulletImage.getWidth() >> 1, bulletImage.getHeight() >> 1, 255, 255, 255, 
 					gameObjectVariables.scale);
 			}
 		}
@@ -66,10 +66,10 @@ namespace com.welsavio.engine.game.objecthandling.enemies {
 		}
 
 		public void init(GameObjectVariables gameObjectVariables, GameObjectCreator gameObjectCreator) {
-			gameObjectVariables.collisionSize.width = eb0.getWidth() >> 1;
+			gameObjectVariables.collisionSize.width = bulletImage.getWidth() >> 1;
 			// Both axes use the width, so the hitbox is a square half the sprite width on each
 			// side.
-			gameObjectVariables.collisionSize.height = eb0.getWidth() >> 1;
+			gameObjectVariables.collisionSize.height = bulletImage.getWidth() >> 1;
 			gameObjectVariables.tmp3 = 0;
 			// Difficulty scales the speed the shooter set, so shooters pass base speeds only.
 			gameObjectVariables.speed *= GameDifficultyParameters.enemyBulletSpeedMultiplier;

@@ -6,7 +6,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies
 	public class EnemyBullet2 : GameObject
 	{
 		
-		private com.welsavio.engine.adapters.ImageAdapter eb0;
+		private com.welsavio.engine.adapters.ImageAdapter bulletImage;
 		
 		private com.welsavio.engine.adapters.ImageAdapter bulletFlash;
 		
@@ -14,9 +14,9 @@ namespace com.welsavio.engine.game.objecthandling.enemies
 		
 		private float rotationSpeed;
 		
-		public EnemyBullet2(com.welsavio.engine.adapters.ImageAdapter eb0, float rotationSpeed, com.welsavio.engine.adapters.ImageAdapter bulletFlash)
+		public EnemyBullet2(com.welsavio.engine.adapters.ImageAdapter bulletImage, float rotationSpeed, com.welsavio.engine.adapters.ImageAdapter bulletFlash)
 		{
-			this.eb0 = eb0;
+			this.bulletImage = bulletImage;
 			this.rotationSpeed = rotationSpeed;
 			this.bulletFlash = bulletFlash;
 			starVariables = new GameObjectVariables();
@@ -37,7 +37,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies
 			}
 			else
 			{
-				eb0.draw((int) gameObjectVariables.x, (int) gameObjectVariables.y, gameObjectVariables.facing, 255, eb0.getWidth() >> 1, eb0.getHeight() >> 1, 255, 255, 255, gameObjectVariables.scale);
+				bulletImage.draw((int) gameObjectVariables.x, (int) gameObjectVariables.y, gameObjectVariables.facing, 255, bulletImage.getWidth() >> 1, bulletImage.getHeight() >> 1, 255, 255, 255, gameObjectVariables.scale);
 			}
 		}
 		
@@ -78,8 +78,8 @@ namespace com.welsavio.engine.game.objecthandling.enemies
 		{
 			// Both collision sides come from the sprite width, which makes a square box half as
 			// wide as the sprite.
-			gameObjectVariables.collisionSize.width = eb0.getWidth() >> 1;
-			gameObjectVariables.collisionSize.height = eb0.getWidth() >> 1;
+			gameObjectVariables.collisionSize.width = bulletImage.getWidth() >> 1;
+			gameObjectVariables.collisionSize.height = bulletImage.getWidth() >> 1;
 			gameObjectVariables.tmp1 = 0;
 			// The speed set by the spawner is scaled here once, so the spawner gives the unscaled
 			// value.

@@ -3,10 +3,10 @@ using com.welsavio.engine.adapters;
 namespace com.welsavio.engine.game.objecthandling.enemies {
 	public class MotherLaser : GameObject {
 
-		ImageAdapter eb0;
+		ImageAdapter bulletImage;
 
-		public MotherLaser(ImageAdapter eb0) {
-			this.eb0 = eb0;
+		public MotherLaser(ImageAdapter bulletImage) {
+			this.bulletImage = bulletImage;
 		}
 
 		public bool hit(GameObjectCreator gameObjectCreator, GameObjectVariables gameObjectVariables) {
@@ -14,7 +14,7 @@ namespace com.welsavio.engine.game.objecthandling.enemies {
 		}
 
 		public void draw(GameObjectVariables gameObjectVariables) {
-			eb0.draw((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0, 255, eb0.getWidth () >> 1, eb0.getHeight () >> 1);
+			bulletImage.draw((int)gameObjectVariables.x, (int)gameObjectVariables.y, 0, 255, bulletImage.getWidth () >> 1, bulletImage.getHeight () >> 1);
 		}
 
 		public void drawButton(GameObjectVariables gameObjectVariables) {
@@ -34,14 +34,14 @@ namespace com.welsavio.engine.game.objecthandling.enemies {
 			
 			// A shot is removed once it is a full sprite width off screen, using arrayIndex as its
 			// slot in the creator.
-			if (gameObjectVariables.outSideScreen(eb0.getWidth())) {
+			if (gameObjectVariables.outSideScreen(bulletImage.getWidth())) {
 				gameObjectCreator.removeEnemyBullet (gameObjectVariables.arrayIndex);
 			}
 		}
 
 		public void init(GameObjectVariables gameObjectVariables, GameObjectCreator gameObjectCreator) {
-			gameObjectVariables.collisionSize.width = eb0.getWidth() >> 1;
-			gameObjectVariables.collisionSize.height = eb0.getHeight() >> 1;
+			gameObjectVariables.collisionSize.width = bulletImage.getWidth() >> 1;
+			gameObjectVariables.collisionSize.height = bulletImage.getHeight() >> 1;
 			gameObjectVariables.tmp3 = 0;
 			gameObjectVariables.speed = 0;
 		}
