@@ -80,13 +80,13 @@ public class Main
     /// Build order matters: the title needs shmup's background and time of day, and the intro and
     /// title share menuMarker and titlePic.
     /// </summary>
-    public Main(int screenWidth, int screenHeight, string resourceDirectory, ResourceAdapter resourceAdapter, ConfigurationAdapter _config, InputAdapter inputAdapter, MathAdapter mathAdapter, ParserAdapter parserAdapter)
+    public Main(int screenWidth, int screenHeight, string resourceDirectory, ResourceAdapter resourceAdapter, ConfigurationAdapter configurationAdapter, InputAdapter inputAdapter, MathAdapter mathAdapter, ParserAdapter parserAdapter)
     {
         Main.screenWidth = screenWidth;
         Main.screenHeight = screenHeight;
         resdir = resourceDirectory;
         this.inputAdapter = inputAdapter;
-        config = _config;
+        config = configurationAdapter;
         math = mathAdapter;
         parser = parserAdapter;
 
