@@ -198,7 +198,7 @@ namespace BallsToTheWall
             {
                 return;
             }
-            if (GamePad.GetCapabilities(playerIndex).GamePadType == GamePadType.AlternateGuitar)
+            if (gamePadCapabilities.GamePadType == GamePadType.AlternateGuitar)
             {
                 return;
             }
